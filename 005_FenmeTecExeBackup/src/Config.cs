@@ -1,6 +1,5 @@
 using System;
 
-using Common;
 
 namespace FenmeTec.ExeBackup
 {

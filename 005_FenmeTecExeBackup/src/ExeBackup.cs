@@ -442,6 +442,9 @@ namespace FenmeTec.ExeBackup
 
             try
             {
+                // The ZALOHY row's key is known from the start, so the first save already goes to
+                // this run's row.
+                settings.Log.Umiestnenie = settings.Directory + Path.DirectorySeparatorChar + settings.BackupFileName + ".fbk";
                 // Cleanup runs first so that freed space counts in the check below.
                 ExecuteCleanup();
 

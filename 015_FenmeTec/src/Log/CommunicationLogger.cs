@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 
 namespace FenmeTec.Log
 {
-    class CommunicationLogger
+    public class CommunicationLogger
     {
         private StreamWriter LogFile;
         private string LogFileName = "";
