@@ -1,6 +1,6 @@
 using System;
 
-namespace FenmeTec.ExeServis
+namespace FenmeTec
 {
     /// <summary>
     /// Zápis na nástenku
