@@ -16,6 +16,17 @@ namespace FenmeTec.Tests
         public static readonly string Path = Environment.GetEnvironmentVariable("FENMETEC_DB") ?? "localhost:/var/lib/firebird/3.0/data/fenmetec.fdb";
         public static readonly string OutBin = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Db).Assembly.Location), ".."));
 
+        public static readonly string Root = System.IO.Path.GetFullPath(System.IO.Path.Combine(OutBin, "..", ".."));
+
+        /// <summary>
+        /// Starts a program's stand-ins (stubs/NAME.sh) unless they are up already.
+        /// </summary>
+        public static void Stub(string name)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("bash", System.IO.Path.Combine(Root, "stubs", name + ".sh")) { UseShellExecute = false }))
+                p.WaitForExit();
+        }
+
         public static FbConnection Open()
         {
             var c = new FbConnection(new FbConnectionStringBuilder { Database = Path, UserID = "SYSDBA", Password = "masterkey", Charset = "UTF8", Pooling = false }.ToString());

@@ -1,5 +1,4 @@
 using FirebirdSql.Data.FirebirdClient;
-using FenmeTec.Common.NPDB;
 using System.Web;
 using HtmlAgilityPack;
 using System.Windows.Forms;
