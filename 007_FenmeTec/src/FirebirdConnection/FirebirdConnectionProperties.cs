@@ -1,4 +1,3 @@
-using FenmeTec.Common;
 using System.Web;
 
 namespace FenmeTec.FirebirdConnection
