@@ -82,7 +82,8 @@ namespace FenmeTec.Tests
         {
             KatasterParser p = Parser("zle");
             int owner = Ask("605515/1234");
-            Assert.False(p.Execute());
+            try { Assert.False(p.Execute()); }
+            finally { Db.Setting("KATASTER_PASSWORD", "TEXT", "heslo"); }
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT STAV FROM KATASTER WHERE JEDIN = @p0", owner)));
         }
 
