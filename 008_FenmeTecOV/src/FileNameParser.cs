@@ -44,7 +44,7 @@ namespace FenmeTec.OV
                 try
                 {
                     // Any extension other than .pdf, including none, is treated as XML.
-                    Type = iFilename.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) ? FileType.XML : iFilename.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? FileType.PDF : FileType.XML;
+                    Type = iFilename.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) ? FileType.Xml : iFilename.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? FileType.PDF : FileType.Xml;
 
                     String[] Temp = iFilename.Split('-');
 
