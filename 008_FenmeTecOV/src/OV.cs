@@ -258,6 +258,8 @@ namespace FenmeTec.OV
                                     Rc &= ProcessOVRozsudkySudov(Parsed, Text);
                                     Rc &= ProcessOVUdajeZRegistraRegUradov(Parsed, Text);
                                     Rc &= ProcessOVZmluva(Parsed, Text);
+                                    Rc &= ProcessOVUctovnaZavierka(Parsed, Text);
+                                    Rc &= ProcessOVORPodanie(Parsed, Text);
                                 }
                             }
                         }
@@ -441,11 +443,12 @@ namespace FenmeTec.OV
 
         /// <summary>
         /// The ini file is loaded before the downloader is created, so database settings are in
-        /// place before any other step. The command-line override is not applied in this
-        /// constructor.
+        /// place before any other step. A "/INI=<name>" argument is applied before the ini file
+        /// is read.
         /// </summary>
         public OV()
         {
+            ParsujCommandLine(Environment.GetCommandLineArgs());
             LoadIniFile();
             LoadConfig();
             FTP = new OVFTP(Log, new WSCredentials());
