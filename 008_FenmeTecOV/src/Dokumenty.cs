@@ -100,9 +100,9 @@ namespace FenmeTec.OV.Ine.V2
 {
     public class StatnaPomocIneProgramyPodpory
     {
-        [XmlElement("Poskytovatel")] public ObchodneMenoSidlo[] Poskytovatel = new ObchodneMenoSidlo[0];
-        [XmlElement("Vyhlasovatel")] public ObchodneMenoSidlo[] Vyhlasovatel = new ObchodneMenoSidlo[0];
-        [XmlElement("Vykonavatel")] public ObchodneMenoSidlo[] Vykonavatel = new ObchodneMenoSidlo[0];
+        [XmlElement("Poskytovatel")] public ObchodneMenoSidlo[] Poskytovatel;
+        [XmlElement("Vyhlasovatel")] public ObchodneMenoSidlo[] Vyhlasovatel;
+        [XmlElement("Vykonavatel")] public ObchodneMenoSidlo[] Vykonavatel;
     }
 
     public class ObchodneMenoSidlo { public string ObchodneMenoNazov; public Sidlo Sidlo; }
@@ -148,7 +148,7 @@ namespace FenmeTec.OV.SudnyManazment.V1
     public class Dokument
     {
         public Osoba Dlznik;
-        [XmlArrayItem("Navrhovatel")] public DokumentNavrhovatel[] Navrhovatelia = new DokumentNavrhovatel[0];
+        [XmlArrayItem("Navrhovatel")] public DokumentNavrhovatel[] Navrhovatelia;
         public DokumentAutor Autor;
         public DokumentText Text;
         [XmlElement(DataType = "date")] public DateTime DatumVydania;
