@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.ServiceModel;
-using FenmeTec.Common;
 
 namespace FenmeTec.UrPlusService
 {
