@@ -2,7 +2,7 @@
 """Stand-in for the URPlus / JalnotraSKWS SOAP service (https://ws.urplus.sk), the three operations
 Jalnotra.exe calls: URPlusGetBusinessBulletinList, URPlusGetBusinessBulletinReport and
 URPlusGetBankruptcyReport. Answers come from data.json beside this file; the notices' and the
-records' days are given as days before today. Status 101 = data, 102 = no data.
+records' days are given as days before today (daysAgo) or as a date. Status 101 = data, 102 = no data.
 Usage: urplus.py [PORT] (default 9010)."""
 import datetime, json, os, sys, xml.etree.ElementTree as ET
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -14,8 +14,8 @@ RECORD_FIELDS = ["DocumentType", "DatePublished", "Ico", "BirthDate", "Name", "S
                  "ControllerAddress", "Court", "FileId", "LegalForm", "Date", "FullDocument", "Source"]
 
 
-def day(days_ago):
-    return datetime.date.today() - datetime.timedelta(days=days_ago)
+def day(x):
+    return datetime.date.fromisoformat(x["date"]) if "date" in x else datetime.date.today() - datetime.timedelta(days=x["daysAgo"])
 
 
 def text(req, name):
@@ -35,12 +35,12 @@ def element(name, value):
 def bulletin_list(req):
     d, article, search = asked_day(req, "issueDate"), text(req, "articleId"), text(req, "searchString")
     return ["<BbListItem>%s</BbListItem>" % element("Id", n["id"]) for n in DATA["notices"]
-            if day(n["daysAgo"]) == d and (not article or n["article"] == article) and (not search or search in n["body"])]
+            if day(n) == d and (not article or n["article"] == article) and (not search or search in n["body"])]
 
 
 def bulletin_report(req):
     ids = [e.text for e in req.iter("{%s}guid" % NS)]
-    return ["<BbDetailItem>%s%s%s</BbDetailItem>" % (element("Issue", n["issue"]), element("IssueDate", day(n["daysAgo"]).isoformat() + "T00:00:00"),
+    return ["<BbDetailItem>%s%s%s</BbDetailItem>" % (element("Issue", n["issue"]), element("IssueDate", day(n).isoformat() + "T00:00:00"),
                                                      element("ArticleBody", n["body"])) for n in DATA["notices"] if n["id"] in ids]
 
 
@@ -48,8 +48,8 @@ def bankruptcy_report(req):
     ico, published = text(req, "ico"), asked_day(req, "datePublished")
     items = []
     for r in DATA["bankruptcies"]:
-        if (ico and r.get("Ico") == ico) or (not ico and published == day(r["daysAgo"])):
-            r = dict(r, DatePublished=day(r["daysAgo"]).isoformat() + "T00:00:00")
+        if (ico and r.get("Ico") == ico) or (not ico and published == day(r)):
+            r = dict(r, DatePublished=day(r).isoformat() + "T00:00:00")
             items.append("<BankruptcyItem>%s</BankruptcyItem>" % "".join(element(f, r[f]) for f in RECORD_FIELDS if f in r))
     return items
 
