@@ -64,8 +64,7 @@ namespace FenmeTec.Tests
         public void UnreadableNoticeIsLoggedAndItsDayStaysUndone()
         {
             string logDir = Path.Combine(Db.OutBin, "FenmeTec.Tests", "log");
-            Module.Value.ToString();
-            int before = Directory.GetFiles(logDir, "*Exception.log").Length;
+            int before = Directory.CreateDirectory(logDir).GetFiles("*Exception.log").Length;
             Db.Setting("JALNOTRA_DOCH_DATUM_OD", "DATUM", new DateTime(2021, 3, 15));
 
             Assert.False((bool)Step("DocasnaOchrana"));
