@@ -1,6 +1,7 @@
 using FenmeTec.IniFiles;
 using FenmeTec.Log;
 using FenmeTec.Xml;
+using FenmeTec.LORVIRACommunication;
 using RU.ServiceReference;
 using System;
 using System.Data.Common;
