@@ -25,7 +25,9 @@ namespace FenmeTec.Log
 
             //Zapisovanie do suboru LoginFileName  v protocoli
             LogFileName = ProtocolDir + loginFileName.Trim() + ".log";
-            LogFile = new StreamWriter(LogFileName);
+            // Two loggers of the same name started within one second share the file, each adding
+            // to it, rather than the second failing on the file the first holds open.
+            LogFile = new StreamWriter(new FileStream(LogFileName, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
             // Each entry reaches disk as soon as it is written, even if the writer is never
             // closed.
             LogFile.AutoFlush = true;  
