@@ -39,7 +39,7 @@ namespace FenmeTec.Tests
         public void RunStoresThePairedRegisterAndAddsNothingTwice()
         {
             Module ru = NewModule();
-            long fo = Adresar("Novák Ján", null, "8001011234", null);
+            long fo = Adresar("Novák Ján", null, "7802024321", null);
             long po = Adresar("Alfa Trade", "35123456", null, null);
             ru.Execute();
             string counts = "SELECT (SELECT COUNT(*) FROM RU_SUD) || ' ' || (SELECT COUNT(*) FROM RU_KONANIE_INFO) || ' ' || (SELECT COUNT(*) FROM RU_KONANIE) || ' ' || (SELECT COUNT(*) FROM RU_OSOBA) || ' ' || (SELECT COUNT(*) FROM RU_SPRAVCA) || ' ' || (SELECT COUNT(*) FROM RU_NAVRHOVATEL) FROM RDB$DATABASE";
@@ -75,7 +75,7 @@ namespace FenmeTec.Tests
             long manual = Adresar("Kováč", null, null, null);
             // Debtors: 1 by name and birth date, 2 by birth number, 3 by ICO, 4 by nothing, 5 namesake born later.
             object[][] osoby = { new object[] { 1, 0, "Ján", "Novák", "", "", new DateTime(1980, 1, 1) }, new object[] { 2, 0, "Eva", "Malá", "755101/0001", "", null },
-                new object[] { 3, 2, "", "", "", "35123456", null }, new object[] { 4, 1, "Peter", "Kováč", "", "99999999", null }, new object[] { 5, 0, "Ján", "Novák", "", "", new DateTime(1990, 1, 1) } };
+                new object[] { 3, 2, "", "", "", "35123456", null }, new object[] { 4, 1, "Peter", "Kováč", "", "77777001", null }, new object[] { 5, 0, "Ján", "Novák", "", "", new DateTime(1990, 1, 1) } };
             foreach (object[] o in osoby)
                 Db.Exec("INSERT INTO RU_OSOBA (JEDIN, TYP, MENO, PRIEZVISKO, RODNE_CISLO, ICO, DATUM_NARODENIA) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", o);
             // Proceedings: JEDIN, debtor, start, processed, pairing already made (10 by hand).
