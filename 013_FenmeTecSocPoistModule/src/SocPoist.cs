@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Xml.Serialization;
 
+using FenmeTec.ISEB;
 using FenmeTec.IniFiles;
 using FenmeTec.Log;
 using FenmeTec.Xml;
