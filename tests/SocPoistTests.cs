@@ -45,7 +45,7 @@ namespace FenmeTec.Tests
             long court = Id("INSERT INTO ADRESAR (NAZOV_DLHY) VALUES ('Okresný súd Nitra') RETURNING JEDIN");
             long debtor = Id("INSERT INTO ADRESAR (RODNE_CISLO, DATUM_NARODENIA, ULICA, ORIENTACNE_CISLO, SUPISNE_CISLO, PSC, MESTO, ICO, NAZOV_DLHY) " +
                 "VALUES ('780101/1240', '1978-01-01', @p0, @p1, @p2, @p3, 'Nitra', @p4, 'Stavby Nitra s.r.o.') RETURNING JEDIN", ulica, orient, supis, psc, ico);
-            Db.Exec("INSERT INTO ADRESAR3 (ADRESAR, MENO, PRIEZVISKO) VALUES (@p0, 'Peter', 'Kováč')", debtor);
+            Db.Exec("INSERT INTO ADRESAR3 (ADRESAR, MENO, PRIEZVISKO, MENO_SOC_POIST) VALUES (@p0, 'Peter', 'Kováč', 'Peter Pavol')", debtor);
             long spis = Id("INSERT INTO SPISY (CISLO_TEXT) VALUES ('EX 7/24') RETURNING JEDIN");
             Db.Exec("INSERT INTO SPISY_POV (SPIS, ADRESAR, VZTAH, HLAVA) VALUES (@p0, @p1, 1, 4)", spis, debtor);
             Db.Exec("INSERT INTO SPISY_POVERENIA (SPISY, TYP, ER, ADRESAR) VALUES (@p0, 1, '12Er/345/15', @p1)", spis, court);
@@ -152,7 +152,7 @@ namespace FenmeTec.Tests
         [InlineData("Dlhá", "", "12", "ulica:Dlhá sCislo:12 oCislo:99999")]
         [InlineData("", "7", "", "supCislo:7")]
         [InlineData("", "", "", "supCislo:99999")]
-        public void AddressRuleGivesValidStreetOrHouseNumberItems(string ulica, string orient, string supis, string expected)
+        public void DebtorGetsAgencyNameAndValidStreetOrHouseNumberItems(string ulica, string orient, string supis, string expected)
         {
             var ziadost = new Ziadost.ziadostSudEx();
             SpisInfo info = Info(Case(true, ulica: ulica, orient: orient, supis: supis));
@@ -160,6 +160,7 @@ namespace FenmeTec.Tests
             ziadost.sudPov.povFileList = new Ziadost.FileType[0];
             Call("PridanieFyzickejOsoby", info, ziadost);
 
+            Assert.Equal("Peter Pavol", ((Ziadost.PovinnaFOType)ziadost.Item).meno);
             Ziadost.AdresaType adresa = ((Ziadost.PovinnaFOType)ziadost.Item).adresa;
             Assert.Equal(expected, string.Join(" ", adresa.Items.Select((v, i) => adresa.ItemsElementName[i] + ":" + v)));
             Assert.True(M.SerializeToXml(ziadost, out _, out var errors, out _), string.Join(",", errors));

@@ -2142,7 +2142,7 @@ namespace FenmeTec.SocPoistModule
       cmd.Transaction = tExe;
       StringBuilder strSQL = new StringBuilder();
 
-      strSQL.AppendLine(@"SELECT A.MENO, B.RODNE_CISLO, B.DATUM_NARODENIA,");
+      strSQL.AppendLine(@"SELECT B.RODNE_CISLO, B.DATUM_NARODENIA,");
       // The name stored specially for the agency is preferred. An empty value falls back to the
       // normal name.
       strSQL.AppendLine(@"       SUBSTRING(COALESCE(NULLIF(COALESCE(A.MENO_SOC_POIST, ''), ''), A.MENO) FROM 1 FOR 24) AS MENO,");
