@@ -11,6 +11,7 @@ namespace FenmeTec.Log
         private StreamWriter LogFile;
         private string LogFileName = "";
         private string ProtocolDir = "";
+        public bool LogToFile = true;
 
         public CommunicationLogger(string fileNameSuffix)
         {
@@ -38,6 +39,7 @@ namespace FenmeTec.Log
             Console.WriteLine("Header = " + header);
             Console.WriteLine("");
             Console.WriteLine(detail);
+            if (!LogToFile) return true;
 
             LogFile.WriteLine("DateTime = {0}", DateTime.Now.ToString());
             LogFile.WriteLine("Header   = {0}\n", header);

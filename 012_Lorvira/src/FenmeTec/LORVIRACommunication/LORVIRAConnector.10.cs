@@ -1,6 +1,5 @@
 using System;
 using FirebirdSql.Data.FirebirdClient;
-using FenmeTec.Common;
 using Lorvira;
 using Lorvira.WPA;
 

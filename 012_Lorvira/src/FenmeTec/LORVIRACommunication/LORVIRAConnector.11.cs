@@ -1,5 +1,3 @@
-using FenmeTec.Common.DataClasses.Cislovniky;
-using FenmeTec.Common.DataClasses.Legalizace.LORVIRA;
 using Lorvira;
 using Lorvira.WPA;
 using System;

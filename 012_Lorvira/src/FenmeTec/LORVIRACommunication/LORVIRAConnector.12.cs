@@ -9,7 +9,6 @@ namespace FenmeTec.LORVIRACommunication
 {
     internal partial class LORVIRAConnector
     {
-        private LORVIRACommunicationModule lorvira;
 
         public bool SendMessages(bool iVerbose)
         {

@@ -5,9 +5,7 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.IO;
 using System.Data;
-using FenmeTec.CommonDB;
 using FirebirdSql.Data.FirebirdClient;
-using FenmeTec.CommunicationUtils;
 
 namespace FenmeTec.LORVIRACommunication
 {

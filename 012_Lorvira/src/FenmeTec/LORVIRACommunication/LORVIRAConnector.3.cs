@@ -7,7 +7,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Lorvira;
 using Lorvira.WPA;
-using Lorvira.WPA.ConfirmMessageRetrievalRequest;
+using static Lorvira.WPA.ConfirmMessageRetrievalRequest;
 namespace FenmeTec.LORVIRACommunication
 {
     internal partial class LORVIRAConnector

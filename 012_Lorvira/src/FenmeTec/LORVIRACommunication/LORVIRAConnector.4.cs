@@ -6,18 +6,11 @@ using System.Security.Cryptography.X509Certificates;
 
 using FirebirdSql.Data.FirebirdClient;
 
-using FenmeTec.Common;
 
 namespace FenmeTec.LORVIRACommunication
 {
     internal partial class LORVIRAConnector
     {
-        /// <summary>
-        /// Shared module for every send; SendMessage sets its bank certificate per call, so it
-        /// carries the state of the last user served.
-        /// </summary>
-        private LORVIRACommunicationModule lorvira = null;
-
         /// <summary>
         /// Builds the request that matches data.Typ, fills it and the original sender from the
         /// database, then sends it to the bank. Every path returns true. Whether anything was sent

@@ -11,11 +11,10 @@ using System.Security.Cryptography.X509Certificates;
 using FirebirdSql.Data.FirebirdClient;
 using System.Net.Mail;
 using System.Net.Sockets;
-using FenmeTec.Common;
 
 namespace FenmeTec.LORVIRACommunication
 {
-    internal class LORVIRAConnector
+    internal partial class LORVIRAConnector
     {
         /// <summary>
         /// pripravi data requestu do xml

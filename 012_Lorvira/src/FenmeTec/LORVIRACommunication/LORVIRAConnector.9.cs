@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Xml.Serialization;
 using System.IO.Compression;
 using FirebirdSql.Data.FirebirdClient;
-using FenmeTec.Common.FormWindowsWait;
 using Lorvira;
 
 namespace FenmeTec.LORVIRACommunication
