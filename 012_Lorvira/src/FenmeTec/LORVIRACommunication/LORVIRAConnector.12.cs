@@ -226,7 +226,7 @@ namespace FenmeTec.LORVIRACommunication
             FbTransaction lorviraTransaction = lCom.Connection.BeginTransaction(GetDefaultTransactionBehavior());
             lCom.Transaction = lorviraTransaction;
 
-            lCom.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_REQUESTS_COPY_TO_TEMP(@JEDIN, @USER_ID)";
+            lCom.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_REQUESTS_COPY_TO_TMP(@JEDIN, @USER_ID)";
             lCom.Parameters.Clear();
             lCom.Parameters.Add("@JEDIN", iRequestID);
             if (iUserID > 99)
@@ -525,7 +525,7 @@ namespace FenmeTec.LORVIRACommunication
             lCom.Transaction = lorviraTransaction;
             StringBuilder lStr = new StringBuilder();
             lStr.AppendLine("UPDATE LORVIRA_REQUESTS_TEMP SET MSG_STATUS=@MSG_STATUS, MSG_DESC=@MSG_DESC, MSG_VALUE=@MSG_VALUE");
-            lStr.AppendLine("WHERE LORVIRA_REQUESTS=@REQUEST_ID AND (COALESCE(MSG_STATUS, '')<>@MSG_STATUS OR COALESCE(MSG_DESC, '')<>@MSG_DESC)");
+            lStr.AppendLine("WHERE REQUEST_ID=@REQUEST_ID AND (COALESCE(MSG_STATUS, '')<>@MSG_STATUS OR COALESCE(MSG_DESC, '')<>@MSG_DESC)");
 
             if (iUserID > 99)
                 lStr.AppendLine("AND USER_ID=@USER_ID");

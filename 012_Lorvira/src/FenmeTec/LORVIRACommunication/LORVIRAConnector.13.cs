@@ -162,7 +162,6 @@ namespace FenmeTec.LORVIRACommunication
             {
                 return true;
             }
-            LastIsExecutableCheck = DateTime.Now;
             string iIsExecutable = string.Empty;
             string iModulesFileContent = string.Empty;
 
@@ -196,6 +195,8 @@ namespace FenmeTec.LORVIRACommunication
                 myOwnLog.LogIt("IsExecutableFromWeb()", ex.ToString());
             }
 
+            // Only a granted permission is remembered for 5 minutes; a refusal is asked again.
+            if (iIsExecutable == "OK") LastIsExecutableCheck = DateTime.Now;
             return iIsExecutable == "OK";
         }
 

@@ -171,7 +171,7 @@ namespace FenmeTec.LORVIRACommunication
                 // spracuj iba v pripade, ze je v databaze request s pozadovanym JEDIN
                 lorvira.Log.LogIt("SaveResponseComplex", "Moving request to temporary table - LORVIRA_REQUESTS.REQUEST_ID = " + LorviraRequestsId.ToString() + " SenderID = " + SenderID.ToString());
                 // najskor presun request do temporary table v ISFIBe
-                tmpFBCommand.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_REQUESTS_COPY_TO_TEMP(@JEDIN, @USER_ID)";
+                tmpFBCommand.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_REQUESTS_COPY_TO_TMP(@JEDIN, @USER_ID)";
                 tmpFBCommand.Parameters.Clear();
                 tmpFBCommand.Parameters.Add("@JEDIN", LorviraRequestsId);
                 tmpFBCommand.Parameters.Add("@USER_ID", SenderID);
@@ -462,7 +462,7 @@ namespace FenmeTec.LORVIRACommunication
 
             var Response = ParseResponseOther(DecryptedMsg);    //Rozparsujem odpoved
             
-            tmpDBcmd.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_REQUESTS_COPY_TO_TEMP(@JEDIN, @USER_ID)";
+            tmpDBcmd.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_REQUESTS_COPY_TO_TMP(@JEDIN, @USER_ID)";
             tmpDBcmd.Parameters.Clear();
             tmpDBcmd.Parameters.Add("@JEDIN", LorviraRequestsId);
             tmpDBcmd.Parameters.Add("@USER_ID", iUserID);

@@ -205,11 +205,11 @@ namespace FenmeTec.LORVIRACommunication
                     // the second one.
                     if (AutomatickeOpakovanie == 1)
                     {
-                        cmd.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_OPAKOVANIE_POZIADAVKY";
+                        cmd.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_OPAKOVANIE_POZIAD";
                     }
                     else
                     {
-                        cmd.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_OPAKOVANIE_POZIADAVKY2";
+                        cmd.CommandText = "EXECUTE PROCEDURE SP_LORVIRA_OPAKOVANIE_POZIAD2";
                     }
                     cmd.ExecuteNonQuery();
                     lorvira.Log.LogIt("AutomatickeOpakovanie", "Opakované súčinnosti boli zaevidované.");
