@@ -202,8 +202,8 @@ namespace FenmeTec.LORVIRACommunication
                     } // end of request type 108 - request/SuspensionTermination
                     break;
 
-                // Unknown types are only logged, nothing is sent, and the method still returns
-                // true.
+                // Unknown types are logged and set to STAV -2, so the send loop does not pick them
+                // again; nothing is sent, and the method still returns true.
                 default:
                     {
                         StringBuilder logMsg = new StringBuilder();
@@ -212,6 +212,7 @@ namespace FenmeTec.LORVIRACommunication
                         logMsg.AppendLine("RequestID = " + data.RequestID.ToString());
                         logMsg.AppendLine("CaseID = " + data.CaseID);
                         lorvira.Log.LogIt("SendMessage - unknown type of request", logMsg.ToString());
+                        UpdateStateMsgStatusByRequestID(data.RequestID, data.UserID, -2, string.Empty, "Unknown type of request " + data.Typ, string.Empty, false);
                     }
                     break;
             }
