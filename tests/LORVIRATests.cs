@@ -52,8 +52,8 @@ namespace FenmeTec.Tests
             Db.Exec("INSERT INTO SPISY_POVERENIA (SPISY, TYP, DATUM, CISLO, ADRESAR) VALUES (@p0, 1, '2024-01-15', '12Er/1/2024', @p1)", spis, court);
             int lorvira = Convert.ToInt32(Db.Scalar("INSERT INTO LORVIRA (SPIS, ADRESAR) VALUES (@p0, @p1) RETURNING JEDIN", spis, person));
             int row = Convert.ToInt32(Db.Scalar("INSERT INTO LORVIRA_REQUESTS (LORVIRA, REQUEST_ID, USER_ID, TYP) VALUES (@p0, @p1, @p2, @p3) RETURNING JEDIN", lorvira, req, userId, typ));
-            Db.Exec("INSERT INTO LORVIRA_PERS_IDENT (LORVIRA_REQUESTS, ADRESAR, PERSON_TYPE_ID, RC, SURNAME, NAME) VALUES (@p0, @p1, 1, @p2, 'Dlžník', 'Ján')", row, person, rc.Replace("/", ""));
-            Db.Exec("INSERT INTO LORVIRA_DETAILS (LORVIRA_REQUESTS, QUESTION) VALUES (@p0, 'Má povinný v banke bezpečnostnú schránku?')", row);
+            Db.Exec("INSERT INTO LORVIRA_PERS_IDENT (LORVIRA_REQUESTS, LORVIRA, VZTAH, ADRESAR, PERSON_TYPE_ID, RC, SURNAME, NAME) VALUES (@p0, @p1, 1, @p2, 1, @p3, 'Dlžník', 'Ján')", row, lorvira, person, rc.Replace("/", ""));
+            Db.Exec("INSERT INTO LORVIRA_DETAILS (LORVIRA_REQUESTS, RECORD_ID, QUESTION) VALUES (@p0, 1, 'Má povinný v banke bezpečnostnú schránku?')", row);
             return req;
         }
 
@@ -125,6 +125,23 @@ namespace FenmeTec.Tests
             Assert.Equal(1, Row(req, "STAV"));
             Assert.EndsWith("111", (string)Row(req, "MSG_ID"));
             Assert.Equal(DateTime.Today, Db.Scalar("SELECT S.SUCINNOST_BANKY FROM SPISY S JOIN LORVIRA L ON L.SPIS = S.JEDIN JOIN LORVIRA_REQUESTS R ON R.LORVIRA = L.JEDIN WHERE R.REQUEST_ID = @p0", req));
+        }
+
+        [Fact]
+        public void OrderToCommenceIsSentAndCharged()
+        {
+            var c = Ready();
+            int req = Request(101, 111);
+            const string Of = " FROM LORVIRA_REQUESTS WHERE REQUEST_ID = @p0";
+            Db.Exec("INSERT INTO LORVIRA_PERS_IDENT (LORVIRA, VZTAH, PERSON_TYPE_ID, RC, SURNAME, NAME) SELECT LORVIRA, 2, 1, '7501011111', 'Veriteľ', 'Peter'" + Of, req);
+            Db.Exec("INSERT INTO LORVIRA_CLAIM_IDENT (LORVIRA_REQUESTS, TOTAL_AMOUNT, TOTAL_AMOUNT_FIXED_PART, TOTAL_AMOUNT_VARIABLE_PART) SELECT JEDIN, 1200, 1200, 0" + Of, req);
+            Db.Exec("INSERT INTO LORVIRA_DEBT_FIXED (LORVIRA, DEBT_TYPE, DEBT_PART_AMOUNT) SELECT LORVIRA, 1, 1000" + Of, req);
+            Db.Exec("INSERT INTO LORVIRA_DEBT_FIXED (LORVIRA, DEBT_TYPE, DEBT_PART_AMOUNT) SELECT LORVIRA, 0, 200" + Of, req);
+            Db.Exec("INSERT INTO LORVIRA_BENEFICIARY_ACCOUNTS (LORVIRA, DEBT_TYPE, IBAN, SWIFT, E2E_REFERENCE, PART_NAME) SELECT LORVIRA, 0, 'SK8975000000000012345671', 'CEKOSKBX', '/VS123/SS/KS0308', 'Exekútor'" + Of, req);
+            Assert.Null(Send(c, req, 111, 101).Status);
+            Assert.Equal(1, Row(req, "STAV"));
+            Receive(c);
+            Assert.Equal(9004, Db.Scalar("SELECT TYP FROM LORVIRA_PN WHERE REQUEST_ID = @p0", req));
         }
 
         [Fact]
