@@ -6,18 +6,11 @@ using System.Security.Cryptography.X509Certificates;
 
 using FirebirdSql.Data.FirebirdClient;
 
-using FenmeTec.Common;
 
 namespace FenmeTec.LORVIRACommunication
 {
     internal partial class LORVIRAConnector
     {
-        /// <summary>
-        /// Shared module for every send; SendMessage sets its bank certificate per call, so it
-        /// carries the state of the last user served.
-        /// </summary>
-        private LORVIRACommunicationModule lorvira = null;
-
         /// <summary>
         /// Builds the request that matches data.Typ, fills it and the original sender from the
         /// database, then sends it to the bank. Every path returns true. Whether anything was sent
@@ -209,8 +202,8 @@ namespace FenmeTec.LORVIRACommunication
                     } // end of request type 108 - request/SuspensionTermination
                     break;
 
-                // Unknown types are only logged, nothing is sent, and the method still returns
-                // true.
+                // Unknown types are logged and set to STAV -2, so the send loop does not pick them
+                // again; nothing is sent, and the method still returns true.
                 default:
                     {
                         StringBuilder logMsg = new StringBuilder();
@@ -219,6 +212,7 @@ namespace FenmeTec.LORVIRACommunication
                         logMsg.AppendLine("RequestID = " + data.RequestID.ToString());
                         logMsg.AppendLine("CaseID = " + data.CaseID);
                         lorvira.Log.LogIt("SendMessage - unknown type of request", logMsg.ToString());
+                        UpdateStateMsgStatusByRequestID(data.RequestID, data.UserID, -2, string.Empty, "Unknown type of request " + data.Typ, string.Empty, false);
                     }
                     break;
             }
