@@ -6,7 +6,7 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace FenmeTec.ISEB
 {
-    class ISEB
+    partial class ISEB
     {
         private string WSUsername, WSPassword, KontoDodavatel, IRISPassword;
         private SpracovanieExekuciiSoapClient ClientWSE;

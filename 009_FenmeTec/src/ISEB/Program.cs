@@ -1,4 +1,3 @@
-using FenmeTec.ISEB.EntityFW.Repositories;
 using FenmeTec.Log;
 using FenmeTec.RFO;
 using FenmeTec.WSE;

@@ -5,7 +5,6 @@ using System.ServiceModel;
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using FenmeTec.Common;
 using System.Net.Security;
 
 namespace FenmeTec.RFO
