@@ -181,6 +181,7 @@ namespace FenmeTec.ISEB
                     VlozExekucie();
                     SpracujPoziadavky();
                     SpracujDetailyOsob();
+                    SetLastExecution();
                 }
             }
             this.log.LogIt("Koniec komunikacie", "");
