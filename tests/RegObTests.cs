@@ -95,7 +95,8 @@ namespace FenmeTec.Tests
             Assert.Equal(1, Count("RFO_DATA_POBYTY WHERE PARENT_ID = @p0 AND OBEC = 'Poprad'", Jana));
             Assert.Equal(1, Count("RFO_DATA_RODNE_PRIEZVISKA WHERE ID = @p0 AND PRIEZVISKO = 'Horváthová'", Jana));
             Assert.Equal(1, Count("RFO_DATA_DETI WHERE PARENT_ID = @p0", Jana) * Count("RFO_DATA_TITULY WHERE ID = @p0", Jana));
-            Assert.Equal(1.80m, Db.Scalar("SELECT CENA_S_DPH FROM RFO_POPLATKY WHERE ID_OSOBY = @p0 AND ID_EXEKUCIE = 1234567 AND RFO_POZIADAVKY = 1", Jana));
+            Assert.Equal(1, Count("RFO_POPLATKY WHERE ID_OSOBY = @p0 AND ID_EXEKUCIE = 1234567 AND RFO_POZIADAVKY = 1 AND CENA_S_DPH = 1.80", Jana));
+            Assert.Equal(1, Count("RFO_POPLATKY"));
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT STAV FROM RFO_POZIADAVKY WHERE JEDIN = 1")));
             Assert.Equal(0, Count("RFO_NAJDENE_OSOBY WHERE ZISKAT_DETAIL = 1"));
         }
