@@ -215,7 +215,7 @@ namespace FenmeTec.ExeServis
 
         private bool SpracujFileList(string iFileList)
         {
-            string[] fileLines = System.Text.RegularExpressions.Regex.Split(iFileList, "\r");
+            string[] fileLines = System.Text.RegularExpressions.Regex.Split(iFileList, "\r\n?");
             foreach (string fileLine in fileLines)
             {
                 if(fileLine.Trim().Length > 0)

@@ -125,7 +125,8 @@ namespace FenmeTec.ExeServis
                 // returns false.
                 executablePermission = "An unknown error occured during checking the running permission.";
                 Log.LogIt("IsExecutableFromWeb", executablePermission);
-                Log.CommunicationLogger logger = new Log.CommunicationLogger("IsExecutableFromWeb");
+                // One log file per module: two loggers of one name in the same second clash.
+                Log.CommunicationLogger logger = new Log.CommunicationLogger("IsExecutableFromWeb " + GetType().Name);
                 logger.LogIt("IsExecutableFromWeb()", exc.ToString());
             }
 
