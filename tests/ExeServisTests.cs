@@ -92,7 +92,7 @@ namespace FenmeTec.Tests
         {
             if (!Listening(8300))
                 System.Diagnostics.Process.Start("bash", Path.Combine(Db.OutBin, "..", "..", "stubs", "ExeServis.sh")).WaitForExit();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:8300");
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:8300", true);
             var chraneny = Spis("Stavby Dolina", "36123456", "2020-05-01");
             var stary = Spis("Pekaren Luka", "45987654", "2019-05-01");
             var m = Steps<DocasnaOchrana92_2020>();
