@@ -126,10 +126,14 @@ namespace FenmeTec.Tests
             Param(predlzeny.S, "ZSE_PAR4_ENABLED", 1);
             Param(predlzeny.S, "ZSE_PAR4_ODS1_ENABLED", 1);
             Param(predlzeny.S, "ZSE_PAR4_ODS1", null, Now.AddMonths(-6));
+            var zastaveny = Spis("Zastaveny");
+            Db.Exec("UPDATE SPISY SET VYBAVENY = 1, ZSE_DOVOD = 143 WHERE JEDIN = @p0", zastaveny.S);
             var m = Steps<SpisyNaZastavenie_233_2019>("NacitajZoznamSpisovPismenoA", "NacitatPredlzenieRozhodnejDobyPar4");
             Call(m, "NastavitDovodAOpisSkutocnosti", 142, true, 0, false);
             Call(m, "PriraditKategorieSpisom");
             Call(m, "OdoslatNaNastenkuZoznamSpisovPismenoA");
+            Call(m, "VymazanieSpisovZCRE");
+            Assert.Equal(zastaveny.S, Convert.ToInt64(Db.Scalar("SELECT JEDIN FROM SPISY WHERE CRE_VYMAZAT = 1")));
             Assert.Equal(142, Convert.ToInt32(Db.Scalar("SELECT ZSE_DOVOD FROM SPISY WHERE JEDIN = @p0", stary.S)));
             Assert.Equal(1, Count("SPISY_KATEGORIE WHERE SPISY = @p0 AND KATEGORIE = 1", stary.S));
             Assert.Equal(1, Notices("EXE_SERVIS_ZSE_ZAST_A", stary.S));
