@@ -125,8 +125,7 @@ namespace FenmeTec.ExeServis
                 // returns false.
                 executablePermission = "An unknown error occured during checking the running permission.";
                 Log.LogIt("IsExecutableFromWeb", executablePermission);
-                // One log file per module: two loggers of one name in the same second clash.
-                Log.CommunicationLogger logger = new Log.CommunicationLogger("IsExecutableFromWeb " + GetType().Name);
+                Log.CommunicationLogger logger = new Log.CommunicationLogger("IsExecutableFromWeb");
                 logger.LogIt("IsExecutableFromWeb()", exc.ToString());
             }
 
