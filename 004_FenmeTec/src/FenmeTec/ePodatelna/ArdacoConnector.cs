@@ -16,6 +16,7 @@ using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using ePodatelna.Ardaco;
+using FenmeTec.ISEB;
 
 namespace FenmeTec.ePodatelna
 {

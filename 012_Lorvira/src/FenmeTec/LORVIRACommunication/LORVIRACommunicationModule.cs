@@ -12,10 +12,8 @@ using ctSendingEnvelope = Lorvira.WPA.ctSendingEnvelope;
 
 namespace FenmeTec.LORVIRACommunication
 {
-    internal class LORVIRACommunicationModule
+    internal class LORVIRACommunicationModule : CertificateClientModule<WebPortalServiceClient, IWebPortalService>
     {
-        public string BailiffCertificateFile = string.Empty;
-        public string BailiffCertificatePassword = string.Empty;
         public string BailiffCertificateFileOld = string.Empty;
         public string BailiffCertificatePasswordOld = string.Empty;
         public ctSender Sender = new ctSender();
@@ -25,35 +23,9 @@ namespace FenmeTec.LORVIRACommunication
         public ctCredentials Credentials = new ctCredentials();
 
         public X509Certificate2 BankCertificate;
-        private WebPortalServiceClient Client;
-        public X509Certificate2 BailiffCertificate;
 
         public X509Certificate2 BailiffCertificateOld;
-        public DateTime BailiffCertificateNotAfter;
         public int BailiffID;
-
-        public CommunicationLogger Log = new CommunicationLogger(string.Empty);
-
-        private bool CheckClient()
-        {
-            // The client is created lazily once; later certificate changes do not reach it because
-            // it is never rebuilt.
-            if (Client == null)
-            {
-                Log.LogIt("CheckClient",
-                    "creating WebPortalServiceClient object\r\n\r\nLoading certificate " +
-                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, BailiffCertificateFile));
-                Client = new WebPortalServiceClient();
-                // BailiffCertificate must be loaded before the first call, or the client is
-                // created without a client certificate and the expiry date is not recorded.
-                Client.ClientCredentials.ClientCertificate.Certificate = BailiffCertificate;
-                if (Client.ClientCredentials.ClientCertificate.Certificate != null)
-                    BailiffCertificateNotAfter = Client.ClientCredentials.ClientCertificate.Certificate.NotAfter;
-            }
-
-            // Always returns true; callers cannot detect a failure through the return value.
-            return true;
-        }
 
         public GetMessageIdAndDateOfCreationForRequestIdResponse
             GetMessageIdAndDateOfCreationForRequestId(int iRequestID)
@@ -566,17 +538,9 @@ namespace FenmeTec.LORVIRACommunication
         }
 
 
-        public bool LoadCertificates()
+        public override bool LoadCertificates()
         {
-            if (BailiffCertificate == null)
-            {
-                Log.LogIt("LoadCertificates", "Loading actual certificate from " + BailiffCertificateFile);
-                BailiffCertificate = new X509Certificate2(
-                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, BailiffCertificateFile),
-                    BailiffCertificatePassword,
-                    X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable);
-                Log.LogIt("LoadCertificates", "OK, certificate has been sucessfully loaded.");
-            }
+            base.LoadCertificates();
 
             // The older certificate is optional and is loaded only when a file name is configured
             // and it is not yet loaded.
