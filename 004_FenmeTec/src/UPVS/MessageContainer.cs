@@ -24,11 +24,13 @@ namespace UPVS {
     [XmlType(Namespace="http://schemas.gov.sk/core/MessageContainer/1.0")]
     public enum encoding { XML, Base64 }
 
+    [XmlType(Namespace="http://schemas.gov.sk/core/Error/1.0")]
     [XmlRoot("Error", Namespace="http://schemas.gov.sk/core/Error/1.0")]
     public class Error {
         public string ErrorCode, ErrorDescription, ErrorDetail;
     }
 
+    [XmlType(Namespace="http://schemas.gov.sk/form/ED.DeliveryReport/1.10")]
     [XmlRoot("DeliveryReport", Namespace="http://schemas.gov.sk/form/ED.DeliveryReport/1.10")]
     public class DeliveryReport {
         public DeliveryReportPersons Persons;

@@ -430,14 +430,10 @@ namespace FenmeTec.ePodatelna
         /// </summary>
         private bool IsExecutableFromWeb()
         {
-            // The remote switch is queried at most once every 5 minutes per instance. Within that
-            // window the check passes without a request, even if the previous answer was a
-            // refusal.
+            // The remote switch is queried at most once every 5 minutes per instance after it
+            // granted the run.
             if (LastIsExecutableCheck >= DateTime.Now.AddMinutes(-5))
                 return true;   // Do not check from internet too often
-            // The timestamp is set before the request, so a failed or refused check is also not
-            // repeated for 5 minutes.
-            LastIsExecutableCheck = DateTime.Now;
             string Result = string.Empty;
             string ModuleName = Path.GetFileName(System.Windows.Forms.Application.ExecutablePath).ToUpper();
             try
@@ -466,7 +462,8 @@ namespace FenmeTec.ePodatelna
                 Loger.LogIt("IsExecutableFromWeb()", E.ToString());
             }
             // Only the exact value OK allows the run. A missing line, a download error or any
-            // other value stops it.
+            // other value stops it; only a granted permission is remembered, a refusal is asked again.
+            if (Result == "OK") LastIsExecutableCheck = DateTime.Now;
             return Result == "OK";
         }
 
