@@ -19,7 +19,7 @@ MC = "http://schemas.gov.sk/core/MessageContainer/1.0"
 HERE = os.path.dirname(os.path.abspath(__file__))
 REGISTRY = json.load(open(os.path.join(HERE, "edesk.json"), encoding="utf-8"))
 SAMPLES = [open(os.path.join(HERE, "samples", f), encoding="utf-8").read() for f in sorted(os.listdir(os.path.join(HERE, "samples")))]
-queues, ids, lock = {}, itertools.count(1), threading.Lock()
+queues, ids, lock = {}, itertools.count(1), threading.RLock()
 
 
 def el(name, value):

@@ -12,21 +12,20 @@ namespace ePodatelna.Ardaco {
     }
 
     [ServiceContract(Namespace=ArdacoNs.Ns, ConfigurationName="ePodatelna.Ardaco.EpoUpvsWebServices")]
-    [XmlSerializerFormat(SupportFaults=true)]
     public interface EpoUpvsWebServices {
-        [OperationContract(Action="", ReplyAction="*")]
+        [OperationContract(Action="", ReplyAction="*"), XmlSerializerFormat(SupportFaults=true)]
         getUnprocessedMessagesResponse1 getUnprocessedMessages(getUnprocessedMessages request);
-        [OperationContract(Action="", ReplyAction="*")]
+        [OperationContract(Action="", ReplyAction="*"), XmlSerializerFormat(SupportFaults=true)]
         getEdeskInfo2Response getEdeskInfo2(getEdeskInfo2 request);
-        [OperationContract(Action="", ReplyAction="*")]
+        [OperationContract(Action="", ReplyAction="*"), XmlSerializerFormat(SupportFaults=true)]
         getEdeskInfoResponse getEdeskInfo(getEdeskInfo request);
-        [OperationContract(Action="", ReplyAction="*")]
+        [OperationContract(Action="", ReplyAction="*"), XmlSerializerFormat(SupportFaults=true)]
         getMessageResponse1 getMessage(getMessage request);
-        [OperationContract(Action="", ReplyAction="*")]
+        [OperationContract(Action="", ReplyAction="*"), XmlSerializerFormat(SupportFaults=true)]
         sendMessageResponse1 sendMessage(sendMessage request);
-        [OperationContract(Action="", ReplyAction="*")]
+        [OperationContract(Action="", ReplyAction="*"), XmlSerializerFormat(SupportFaults=true)]
         confirmUnprocessedMessagesResponse1 confirmUnprocessedMessages(confirmUnprocessedMessages request);
-        [OperationContract(Action="", ReplyAction="*")]
+        [OperationContract(Action="", ReplyAction="*"), XmlSerializerFormat(SupportFaults=true)]
         authorizeDeliveryResponse1 authorizeDelivery(authorizeDelivery request);
     }
 
@@ -119,6 +118,7 @@ namespace ePodatelna.Ardaco {
     public class IssueRequestParametersType { }
 
     [XmlType(Namespace=ArdacoNs.Ns)]
+    [XmlRoot(Namespace=ArdacoNs.Ns)]
     public class MessageDataType {
         public MessageHeaderType MessageHeader;
         public MessageBodyType MessageBody;
