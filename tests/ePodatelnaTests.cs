@@ -186,5 +186,34 @@ namespace FenmeTec.Tests
             Call(c, "SendMessages");
             Assert.Equal(-2, state()[0]);                    // retries used up
         }
+        [Fact]
+        public void OversizedMessageIsNotSent()
+        {
+            var c = Ready();
+            Module(c).MessageMaxSize = 0;
+            int row = Outbox(Guid.NewGuid().ToString());
+            Db.Exec("INSERT INTO ARDACO_OUTBOX_FILES (ARDACO_OUTBOX, CONTENT) VALUES (@p0, @p1)", row, new byte[65536]);
+            Call(c, "SendMessages");
+            Assert.Equal(-2, Db.Scalar("SELECT STAV FROM ARDACO_OUTBOX WHERE JEDIN = @p0", row));
+            Assert.Null(Db.Scalar("SELECT XML_MESSAGE FROM ARDACO_OUTBOX WHERE JEDIN = @p0", row) as byte[]);
+        }
+
+        [Fact]
+        public void ParserTriesMultipartFirstAndMarksWhatItCannotRead()
+        {
+            var c = Ready();
+            string container = "<MessageDataType xmlns=\"http://web.qsign.ardaco.com/Registry/\"><MessageHeader><SenderID>ico://sk/00151742</SenderID><ReferenceID>r1</ReferenceID></MessageHeader><MessageBody>" +
+                "<MessageContainer xmlns=\"http://schemas.gov.sk/core/MessageContainer/1.0\"><MessageSubject>Oznámenie</MessageSubject></MessageContainer></MessageBody></MessageDataType>";
+            Func<string, string, int> row = (type, xml) => Convert.ToInt32(Db.Scalar("INSERT INTO ARDACO_MESSAGES (UPVS_MESSAGE_ID, MESSAGE_TYPE, MESSAGE_DATA) VALUES (@p0, @p1, @p2) RETURNING JEDIN", Guid.NewGuid().ToString(), type, Encoding.UTF8.GetBytes(xml)));
+            int unknownType = row("EGOV_NOTIFICATION", container), unreadable = row("EGOV_DOCUMENT", "<x/>"), badError = row("ERROR_REPORT", "<x/>");
+            Assert.True((bool)Call(c, "ParseMessages"));
+            // not a multipart document: read as a message container after all
+            Assert.Equal(1, Db.Scalar("SELECT PARSOVANE FROM ARDACO_MESSAGES WHERE JEDIN = @p0", unknownType));
+            Assert.Equal("Oznámenie", Db.Scalar("SELECT MESSAGE_SUBJECT FROM ARDACO_MESSAGES WHERE JEDIN = @p0", unknownType));
+            Assert.Equal(-1, Db.Scalar("SELECT PARSOVANE FROM ARDACO_MESSAGES WHERE JEDIN = @p0", unreadable));
+            // an error notice that cannot be read is left to be read again
+            Assert.Equal(0, Db.Scalar("SELECT PARSOVANE FROM ARDACO_MESSAGES WHERE JEDIN = @p0", badError));
+            Db.Exec("DELETE FROM ARDACO_MESSAGES WHERE JEDIN = @p0", badError);
+        }
     }
 }
