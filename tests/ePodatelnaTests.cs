@@ -60,7 +60,7 @@ namespace FenmeTec.Tests
             var c = Ready();
             string id = Guid.NewGuid().ToString();
             int row = Outbox(id);
-            Db.Exec("INSERT INTO ARDACO_OUTBOX_FILES (ARDACO_OUTBOX, CONTENT, FILENAME, OBJECT_ID, MIME_TYPE) VALUES (@p0, @p1, 'priloha.pdf', @p2, 'application/pdf')", row, Encoding.ASCII.GetBytes("%PDF-1.4"), Guid.NewGuid().ToString());
+            Db.Exec("INSERT INTO ARDACO_OUTBOX_FILES (ARDACO_OUTBOX, DOKUMENTY, CONTENT, FILENAME, OBJECT_ID, MIME_TYPE) VALUES (@p0, 0, @p1, 'priloha.pdf', @p2, 'application/pdf')", row, Encoding.ASCII.GetBytes("%PDF-1.4"), Guid.NewGuid().ToString());
             Assert.True((bool)Call(c, "SendMessages"));
             Assert.Equal(3, Db.Scalar("SELECT STAV FROM ARDACO_OUTBOX WHERE JEDIN = @p0", row));
             Assert.Equal("OK", Db.Scalar("SELECT SEND_RESULT FROM ARDACO_OUTBOX WHERE JEDIN = @p0", row));
@@ -98,7 +98,7 @@ namespace FenmeTec.Tests
             long spis = Convert.ToInt64(Db.Scalar("INSERT INTO SPISY (CISLO_TEXT, VYBAVENY) VALUES ('EX 1/26', 0) RETURNING JEDIN"));
             Db.Exec("INSERT INTO SPISY_POV (SPIS, ADRESAR) VALUES (@p0, @p1)", spis, party);
             int sablona = Convert.ToInt32(Db.Scalar("INSERT INTO SABLONY (DENNIK_DORUCENIE_PRIDAT, DENNIK_DORUCENIE_POVINNY, DENNIK_DORUCENIE_DNI, DENNIK_DORUCENIE_POPIS, DORUCENIE_UPOVEDOMENIA, DORUCENIE_UPOVEDOMENIA_DT) VALUES (1, 1, 15, 'Lehota na námietky', 1, 1) RETURNING JEDIN"));
-            long dokument = Convert.ToInt64(Db.Scalar("INSERT INTO DOKUMENTY (SPIS, SABLONA, VYTVORIL) VALUES (@p0, @p1, 7) RETURNING JEDIN", spis, sablona));
+            long dokument = Convert.ToInt64(Db.Scalar("INSERT INTO DOKUMENTY (SPIS, DATUM, SABLONA, VYTVORIL) VALUES (@p0, CURRENT_DATE, @p1, 7) RETURNING JEDIN", spis, sablona));
             long naVedomie = Convert.ToInt64(Db.Scalar("INSERT INTO NA_VEDOMIE (DOKUMENT, ADRESAR) VALUES (@p0, @p1) RETURNING JEDIN", dokument, party));
             string id = Guid.NewGuid().ToString();
             Db.Exec("UPDATE ARDACO_OUTBOX SET ADRESAR = @p0 WHERE JEDIN = @p1", party, Outbox(id, Court, spis, naVedomie));
@@ -192,7 +192,7 @@ namespace FenmeTec.Tests
             var c = Ready();
             Module(c).MessageMaxSize = 0;
             int row = Outbox(Guid.NewGuid().ToString());
-            Db.Exec("INSERT INTO ARDACO_OUTBOX_FILES (ARDACO_OUTBOX, CONTENT) VALUES (@p0, @p1)", row, new byte[65536]);
+            Db.Exec("INSERT INTO ARDACO_OUTBOX_FILES (ARDACO_OUTBOX, DOKUMENTY, CONTENT) VALUES (@p0, 0, @p1)", row, new byte[65536]);
             Call(c, "SendMessages");
             Assert.Equal(-2, Db.Scalar("SELECT STAV FROM ARDACO_OUTBOX WHERE JEDIN = @p0", row));
             Assert.Null(Db.Scalar("SELECT XML_MESSAGE FROM ARDACO_OUTBOX WHERE JEDIN = @p0", row) as byte[]);
