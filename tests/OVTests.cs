@@ -31,6 +31,14 @@ namespace FenmeTec.Tests
             Db.Exec("DELETE FROM NASTENKA WHERE ZARADENIE = 'OV_DOV'");
             Db.Exec("DELETE FROM NASTAVENIA WHERE PREMENNA = 'OV_LAST_EXECUTION'");
             Db.Exec("UPDATE ADRESAR SET OV_PAROVANE = 0");
+            // The sample notice's debtor and their case, as db/schema.sql seeds them, should another test have cleared them.
+            if (Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM SPISY_POV P JOIN ADRESAR A ON A.JEDIN = P.ADRESAR WHERE A.ICO = '36123456'")) == 0)
+            {
+                long a = Convert.ToInt64(Db.Scalar("INSERT INTO ADRESAR (NAZOV_UPLNY, ICO) VALUES ('Stavby Horec s.r.o.', '36123456') RETURNING JEDIN"));
+                long s = Convert.ToInt64(Db.Scalar("INSERT INTO SPISY (CISLO_TEXT) VALUES ('EX 45/2020') RETURNING JEDIN"));
+                Db.Exec("INSERT INTO SPISY_POV (SPIS, ADRESAR, VZTAH, HLAVA) VALUES (@p0, @p1, 1, 4)", s, a);
+                Db.Exec("INSERT INTO SPISY_POVERENIA (SPISY, TYP, DORUCENE) VALUES (@p0, 1, DATE '2021-01-01')", s);
+            }
             File.Delete(Path.Combine(OVDownloader.DownloadDir(), Zip));
         }
 
