@@ -35,7 +35,8 @@ def serve(port, handle):
             except Exception as e:  # a request the stand-in can't read is a SOAP fault
                 answer, status = ("<s:Fault><faultcode>s:Client</faultcode><faultstring>%s</faultstring></s:Fault>"
                                   % esc(e)), 500
-            out = ('<s:Envelope xmlns:s="%s"><s:Body>%s</s:Body></s:Envelope>' % (SOAP, answer)).encode("utf-8")
+            out = ('<s:Envelope xmlns:s="%s" xmlns:i="http://www.w3.org/2001/XMLSchema-instance"><s:Body>%s</s:Body></s:Envelope>'
+                   % (SOAP, answer)).encode("utf-8")
             self.send_response(status)
             self.send_header("Content-Type", "text/xml; charset=utf-8")
             self.send_header("Content-Length", str(len(out)))

@@ -7,15 +7,13 @@ a request without the supplier account, password, executor or user id gets a SOA
 Usage: server.py [PORT] (default 8502)."""
 import json, os, sys, unicodedata
 from datetime import datetime
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from xml.etree import ElementTree as ET
 from xml.sax.saxutils import escape
+sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
+from soap import serve, local
 
 WCF = "http://schemas.datacontract.org/2004/07/WCF_ISEB"
 VYH = "http://schemas.datacontract.org/2004/07/WCF_ISEB.Codes.RFOVyhladanie"
 ARR = "http://schemas.microsoft.com/2003/10/Serialization/Arrays"
-ENV = ('<s:Envelope xmlns:s="http://schemas.xmlsoap.org/soap/envelope/" xmlns:i="http://www.w3.org/2001/XMLSchema-instance">'
-       '<s:Body>%s</s:Body></s:Envelope>')
 OSOBY = json.load(open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "osoby.json"), encoding="utf-8"))
 PRICE, VAT = 1.50, 20  # fee of one detail read, VAT rate in %
 # Members of the search result types (all required on the wire), with the value of a missing one.
@@ -102,30 +100,16 @@ def data_osoby(r):
 OPS = {"GetVyhladanieOsoby": vyhladanie, "GetDataOsoby": data_osoby}
 
 
-class Handler(BaseHTTPRequestHandler):
-    def do_POST(self):
-        op = self.headers.get("SOAPAction", "").strip('"').rsplit("/", 1)[-1]
-        body = ET.fromstring(self.rfile.read(int(self.headers.get("Content-Length", 0))))
-        req = body.find(".//{http://tempuri.org/}%s/*" % op)
-        if op not in OPS or req is None:
-            return self.fault("Neznáma operácia " + op)
-        r = {e.tag.split("}")[1]: (e.text or "") for e in req}
-        if not all(r.get(k) for k in ("KontoDodavatel", "IrisPassword", "ICU", "IU")):
-            return self.fault("Neoprávnený prístup: chýba dodávateľ, heslo, exekútor alebo používateľ.")
-        self.answer(200, '<%sResponse xmlns="http://tempuri.org/">%s</%sResponse>' % (op, el(op + "Result", WCF, OPS[op](r)).replace(
-            '<%sResult xmlns="%s">' % (op, WCF), '<%sResult>' % op, 1), op))
-
-    def fault(self, text):
-        self.answer(500, '<s:Fault><faultcode>s:Client</faultcode><faultstring>%s</faultstring></s:Fault>' % escape(text))
-
-    def answer(self, code, xml):
-        data = (ENV % xml).encode("utf-8")
-        self.send_response(code)
-        self.send_header("Content-Type", "text/xml; charset=utf-8")
-        self.send_header("Content-Length", str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
+def handle(action, body):
+    op = action.rsplit("/", 1)[-1]
+    if op not in OPS or local(body.tag) != op:
+        raise ValueError("Neznáma operácia " + op)
+    r = {local(e.tag): (e.text or "") for e in body[0]}
+    if not all(r.get(k) for k in ("KontoDodavatel", "IrisPassword", "ICU", "IU")):
+        raise ValueError("Neoprávnený prístup: chýba dodávateľ, heslo, exekútor alebo používateľ.")
+    return '<%sResponse xmlns="http://tempuri.org/">%s</%sResponse>' % (op, el(op + "Result", WCF, OPS[op](r)).replace(
+        '<%sResult xmlns="%s">' % (op, WCF), '<%sResult>' % op, 1), op)
 
 
 if __name__ == "__main__":
-    ThreadingHTTPServer(("127.0.0.1", int(sys.argv[1]) if len(sys.argv) > 1 else 8502), Handler).serve_forever()
+    serve(int(sys.argv[1]) if len(sys.argv) > 1 else 8502, handle)

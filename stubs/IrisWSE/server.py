@@ -4,14 +4,13 @@ registers execution cases with: operation VlozExekuciu (SOAPAction ZalozenieExek
 Checks the request; a good one gets K001 with the case id (the one sent, or a new one derived from
 ICE and the case number) and the debtor's GUID (the one sent, or one derived from the debtor);
 a bad one gets K003 with the faulty fields and no ids. Usage: server.py [PORT] (default 8501)."""
-import sys, uuid, zlib, re
+import os, sys, uuid, zlib, re
 from datetime import datetime
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from xml.etree import ElementTree as ET
 from xml.sax.saxutils import escape
+sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
+from soap import serve, local
 
 NS = "https://exekutori.iris.sk/WS_Exekucie/"
-ENV = '<s:Envelope xmlns:s="http://schemas.xmlsoap.org/soap/envelope/"><s:Body>%s</s:Body></s:Envelope>'
 
 
 def date_ok(s):
@@ -43,26 +42,12 @@ def vloz_exekuciu(f):
             "</retXmlExekucia></retXml>") % (escape(msg), ide, idp)
 
 
-class Handler(BaseHTTPRequestHandler):
-    def do_POST(self):
-        action = self.headers.get("SOAPAction", "").strip('"')
-        body = ET.fromstring(self.rfile.read(int(self.headers.get("Content-Length", 0))))
-        req = body.find(".//{%s}VlozExekuciu" % NS)
-        if action != "ZalozenieExekucie" or req is None:
-            self.answer(500, '<s:Fault><faultcode>s:Client</faultcode><faultstring>Neznáma operácia %s</faultstring></s:Fault>' % escape(action))
-            return
-        fields = {e.tag.split("}")[1]: (e.text or "") for e in req}
-        result = vloz_exekuciu(fields)
-        self.answer(200, '<VlozExekuciuResponse xmlns="%s"><VlozExekuciuResult>%s</VlozExekuciuResult></VlozExekuciuResponse>' % (NS, escape(result)))
-
-    def answer(self, code, xml):
-        data = (ENV % xml).encode("utf-8")
-        self.send_response(code)
-        self.send_header("Content-Type", "text/xml; charset=utf-8")
-        self.send_header("Content-Length", str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
+def handle(action, body):
+    if action != "ZalozenieExekucie" or local(body.tag) != "VlozExekuciu":
+        raise ValueError("Neznáma operácia " + action)
+    result = vloz_exekuciu({local(e.tag): (e.text or "") for e in body})
+    return '<VlozExekuciuResponse xmlns="%s"><VlozExekuciuResult>%s</VlozExekuciuResult></VlozExekuciuResponse>' % (NS, escape(result))
 
 
 if __name__ == "__main__":
-    ThreadingHTTPServer(("127.0.0.1", int(sys.argv[1]) if len(sys.argv) > 1 else 8501), Handler).serve_forever()
+    serve(int(sys.argv[1]) if len(sys.argv) > 1 else 8501, handle)
