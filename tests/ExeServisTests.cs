@@ -134,10 +134,11 @@ namespace FenmeTec.Tests
             Call(m, "OdoslatNaNastenkuZoznamSpisovPismenoA");
             Call(m, "VymazanieSpisovZCRE");
             Assert.Equal(zastaveny.S, Convert.ToInt64(Db.Scalar("SELECT JEDIN FROM SPISY WHERE CRE_VYMAZAT = 1")));
-            Assert.Equal(142, Convert.ToInt32(Db.Scalar("SELECT ZSE_DOVOD FROM SPISY WHERE JEDIN = @p0", stary.S)));
+            Assert.Equal(1, Count("SPISY WHERE JEDIN = @p0 AND ZSE_DOVOD = 142 AND ZSE_TROVY = 1 AND ZSE_OPIS = 0", stary.S));
             Assert.Equal(1, Count("SPISY_KATEGORIE WHERE SPISY = @p0 AND KATEGORIE = 1", stary.S));
             Assert.Equal(1, Notices("EXE_SERVIS_ZSE_ZAST_A", stary.S));
-            Assert.Equal(DBNull.Value, Db.Scalar("SELECT ZSE_DOVOD FROM SPISY WHERE JEDIN = @p0", plati.S));
+            // A case still in its extended period is filtered out before any reason is written.
+            Assert.Equal(0, Count("SPISY WHERE JEDIN IN (@p0, @p1) AND ZSE_DOVOD IS NOT NULL", plati.S, predlzeny.S));
             Assert.Equal(0, Count("SPISY_KATEGORIE WHERE SPISY = @p0", predlzeny.S));
             Assert.Equal(0, Notices("EXE_SERVIS_ZSE_ZAST_A", predlzeny.S) + Notices("EXE_SERVIS_ZSE_ZAST_A", plati.S));
         }
@@ -296,12 +297,17 @@ namespace FenmeTec.Tests
         public void NewHealthInsuranceAnswersArePosted()
         {
             var c = Spis("Poisteny");
-            Db.Setting("SERVIS_LORVIREX_LAST_CHECKED", "DATUM_CAS", Now.AddHours(-1));
+            Db.Setting("SERVIS_LORVIREX_FREKVENCIA_OPAKOVANIA", "CISLO", 1);
+            Db.Setting("SERVIS_LORVIREX_LAST_CHECKED", "DATUM_CAS", Now.AddDays(-1).AddHours(-1));
             Db.Exec("INSERT INTO LORVIREX (ADRESAR, DATUM, ODPOVED_SHORT, ODPOVED) VALUES (@p0, @p1, 'Platitel: Firma', 'Zamestnavatel Firma')", c.P, Now.AddMinutes(-5));
             Db.Exec("INSERT INTO LORVIREX (ADRESAR, DATUM, ODPOVED_SHORT) VALUES (@p0, @p1, 'Stara odpoved')", c.P, Now.AddDays(-2));
             Assert.True(new LORVIREX(new string[0], Log).Execute());
             Assert.Equal(1, Notices("EXE_SERVIS_LORVIREX", c.S));
             Assert.True((DateTime)Db.Scalar("SELECT DATUM_CAS FROM NASTAVENIA WHERE PREMENNA = 'SERVIS_LORVIREX_LAST_CHECKED'") > Now.AddMinutes(-1));
+            // Within its frequency of one day a second run checks nothing.
+            Db.Exec("INSERT INTO LORVIREX (ADRESAR, DATUM, ODPOVED_SHORT, ODPOVED) VALUES (@p0, @p1, 'Platitel: Druha', 'Zamestnavatel Druha')", c.P, DateTime.Now.AddSeconds(1));
+            Assert.True(new LORVIREX(new string[0], Log).Execute());
+            Assert.Equal(1, Notices("EXE_SERVIS_LORVIREX", c.S));
         }
 
         [Fact]

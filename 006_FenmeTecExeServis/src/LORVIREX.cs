@@ -81,11 +81,10 @@ namespace FenmeTec.ExeServis
         /// </summary>
         public override bool Execute()
         {
-            // Unlike the other modules, this one neither checks the web gate nor loads the config
-            // before reading settings.
+            // Unlike the other modules, this one does not check the web gate.
             try
             {
-                if (settings.LORVIREXLastChecked.AddDays(settings.LORVIREXFrekvenciaOpakovania).CompareTo(DateTime.Now) < 0)
+                if (LoadConfig() && settings.LORVIREXLastChecked.AddDays(settings.LORVIREXFrekvenciaOpakovania).CompareTo(DateTime.Now) < 0)
                 {
                     InternalKontrolaLORVIREX();
 

@@ -47,10 +47,8 @@ namespace FenmeTec.ExeServis
 
         /// <summary>
         /// Loads letter-A cases: the query gets the current date with month offsets of -60 for the
-        /// mandate and -18 for payments, passed as negative numbers. Inside the same transaction it
-        /// calls SPIS_NASTAV_ZSE for every loaded case with reason 142, costs 1, description 1 and
-        /// force 0. Because of that, the later NastavitDovodAOpisSkutocnosti call with description
-        /// 0 and force 0 runs on cases that already carry a value.
+        /// mandate and -18 for payments, passed as negative numbers. The reason is written later,
+        /// by NastavitDovodAOpisSkutocnosti, once the list is filtered.
         /// </summary>
         private bool NacitajZoznamSpisovPismenoA()
         {
@@ -63,9 +61,7 @@ namespace FenmeTec.ExeServis
 
             FbCommand cmd = new FbCommand();
             cmd.Connection = conn;
-            // Passes false to the transaction behavior because this step writes; the read-only
-            // loaders pass true.
-            FbTransaction trans = cmd.Connection.BeginTransaction(Common.GetDefaultTransactionBehavior(false));
+            FbTransaction trans = cmd.Connection.BeginTransaction(Common.GetDefaultTransactionBehavior(true));
             cmd.Transaction = trans;
 
             cmd.CommandText = Properties.Resources._233_2019_ZoznamSpisovPismenoA;
@@ -86,17 +82,6 @@ namespace FenmeTec.ExeServis
                     zoznamSpisov.Add(spis);
                 }
                 dr.Close();
-            }
-
-            // Uses the same command and transaction as the reader, so the procedure calls commit
-            // or fail together with the load.
-            cmd.CommandText = "EXECUTE PROCEDURE SPIS_NASTAV_ZSE(@SPISY, 142, 1, 1, 0)";
-
-            foreach (Spis spis in zoznamSpisov)
-            {
-                cmd.Parameters.Clear();
-                cmd.Parameters.Add("@SPISY", spis.SpisyJedin);
-                cmd.ExecuteNonQuery();
             }
 
             cmd.Transaction.Commit();
