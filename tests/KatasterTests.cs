@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using FenmeTec.KatasterModule;
 using Xunit;
@@ -51,6 +50,20 @@ namespace FenmeTec.Tests
             return Convert.ToString(Db.Scalar("SELECT LIST(POPIS, ';') FROM (SELECT POPIS FROM KATASTER_LV WHERE KATASTER = @p0 ORDER BY POPIS)", kataster));
         }
 
+        /// <summary>The bytes of the LV extract that the portal stand-in serves.</summary>
+        static byte[] Served(string lv)
+        {
+            var start = new ProcessStartInfo("python3", "-c \"import portal, sys; sys.stdout.buffer.write(portal.pdf(sys.argv[1]))\" " + lv)
+                { WorkingDirectory = System.IO.Path.Combine(Db.Root, "stubs", "Kataster"), UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process python = Process.Start(start))
+            using (var bytes = new System.IO.MemoryStream())
+            {
+                python.StandardOutput.BaseStream.CopyTo(bytes);
+                python.WaitForExit();
+                return bytes.ToArray();
+            }
+        }
+
         [Fact]
         public void OwnerIsFoundWithExtractSavedAndUnknownPersonNotFound()
         {
@@ -59,9 +72,8 @@ namespace FenmeTec.Tests
             Assert.True(p.Execute());
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT STAV FROM KATASTER WHERE JEDIN = @p0", owner)));
             Assert.Equal("k.ú. Staré Mesto, LV č. 1234", Sheets(owner));
-            string pdf = Encoding.UTF8.GetString((byte[])Db.Scalar("SELECT PDF FROM KATASTER_LV WHERE KATASTER = @p0", owner));
-            Assert.StartsWith("%PDF", pdf);
-            Assert.Contains("(Novakova Jana 15.05.1960  podiel 1/1)", pdf);
+            // The stored extract is byte for byte the PDF the portal served (its binary comment line too).
+            Assert.Equal(Served("804096-1234"), (byte[])Db.Scalar("SELECT PDF FROM KATASTER_LV WHERE KATASTER = @p0", owner));
             Assert.Equal(-1, Convert.ToInt32(Db.Scalar("SELECT STAV FROM KATASTER WHERE JEDIN = @p0", unknown)));
             Assert.Equal("", Sheets(unknown));
             Assert.NotNull(Db.Scalar("SELECT DATUM_CAS FROM NASTAVENIA WHERE PREMENNA = 'KATASTER_LAST_EXECUTION'"));

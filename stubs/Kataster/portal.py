@@ -37,12 +37,12 @@ def pdf(key):
     objs = ["<</Type/Catalog/Pages 2 0 R>>", "<</Type/Pages/Kids[3 0 R]/Count 1>>",
             "<</Type/Page/Parent 2 0 R/MediaBox[0 0 595 842]/Resources<</Font<</F1 4 0 R>>>>/Contents 5 0 R>>",
             "<</Type/Font/Subtype/Type1/BaseFont/Helvetica>>", "<</Length %d>>stream\n%s\nendstream" % (len(text), text)]
-    out, offs = "%PDF-1.4\n", []
+    out, offs = "%PDF-1.4\n%\xe2\xe3\xcf\xd3\n", []  # with the binary comment line of a real PDF
     for i, o in enumerate(objs, 1):
         offs.append(len(out))
         out += "%d 0 obj\n%s\nendobj\n" % (i, o)
     xref = "xref\n0 %d\n0000000000 65535 f \n" % (len(objs) + 1) + "".join("%010d 00000 n \n" % o for o in offs)
-    return out + xref + "trailer\n<</Size %d/Root 1 0 R>>\nstartxref\n%d\n%%%%EOF\n" % (len(objs) + 1, len(out))
+    return (out + xref + "trailer\n<</Size %d/Root 1 0 R>>\nstartxref\n%d\n%%%%EOF\n" % (len(objs) + 1, len(out))).encode("latin-1")
 
 
 def lv_rows(rows):
@@ -56,7 +56,7 @@ class Portal(BaseHTTPRequestHandler):
     def send(self, body, ctype="text/html; charset=UTF-8", cookie=None, code=200):
         if ctype.startswith("text/html"):
             body = "<html><head><title>Katastrálny portál</title></head><body><div id=\"main\">%s</div></body></html>" % body
-        data = body.encode("utf-8")
+        data = body if isinstance(body, bytes) else body.encode("utf-8")
         self.send_response(code)
         self.send_header("Content-Type", ctype)
         self.send_header("Content-Length", str(len(data)))

@@ -33,6 +33,8 @@ namespace FenmeTec.KatasterModule
         private CookieContainer LocalCookieContainer;
 
         public string LastUri;
+        // The encoding Get read its last response with.
+        public Encoding LastEncoding;
 
         public KatasterParser()
         {
@@ -194,6 +196,7 @@ namespace FenmeTec.KatasterModule
             Stream responseStream = response.GetResponseStream();
 
             LastUri = response.ResponseUri.OriginalString;
+            LastEncoding = encoding;
 
             StreamReader responseStreamReader = new StreamReader(responseStream, encoding);
 
@@ -618,7 +621,8 @@ namespace FenmeTec.KatasterModule
             SQLText.Append("VALUES (@KATASTER, @PDF, @POPIS, @CISLO_LV,@ZVYRAZNIT)");
             Command.CommandText = SQLText.ToString();
             Command.Parameters.Clear();
-            UTF8Encoding encoding = new UTF8Encoding();
+            // Back to the bytes served, with the encoding Get read the extract with.
+            Encoding encoding = LastEncoding;
             Command.Parameters.Add("@PDF", encoding.GetBytes(zostava.PDF));
             Command.Parameters.Add("@POPIS", zostava.Parametre);
             Command.Parameters.Add("@CISLO_LV", zostava.CisloLV);
