@@ -55,7 +55,10 @@ namespace FenmeTec.Tests
             Reset();
             Assert.True(Ov.Execute());
             Assert.Equal((short)OVFilesStav.Spracovany, Stav());
-            Assert.Equal(3, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM OV JOIN OV_BIN B ON B.OV = OV.JEDIN")));
+            Assert.Equal(4, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM OV JOIN OV_BIN B ON B.OV = OV.JEDIN")));
+            // The commercial-register filing keeps its strings.
+            byte[] filing = (byte[])Db.Scalar("SELECT B.OBSAH FROM OV JOIN OV_BIN B ON B.OV = OV.JEDIN WHERE OV.CISLO_ZVEREJNENIA = 'K000104'");
+            Assert.Contains("Pekáreň Hron s.r.o. 44556677", System.Text.Encoding.Default.GetString(filing));
             Assert.Equal(4, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM OV_OSOBY_OV")));
             long debtor = Convert.ToInt64(Db.Scalar("SELECT JEDIN FROM ADRESAR WHERE ICO = '36123456'"));
             Assert.Equal((short)1, Db.Scalar("SELECT ZVYRAZNIT FROM OV_DOV WHERE ICO = '36123456' AND STAV = 'Dočasná ochrana pred veriteľmi'"));

@@ -117,9 +117,10 @@ namespace FenmeTec.OV.Konkurz.V1
 
 namespace FenmeTec.OV.OR.V1
 {
-    public class ORPodanie { }
+    // A filing's content is kept as it comes, so its strings survive the round trip.
+    public class ORPodanie { [XmlAnyElement] public System.Xml.XmlElement[] Obsah; }
 
-    public class ORPodania { }
+    public class ORPodania { [XmlAnyElement] public System.Xml.XmlElement[] Obsah; }
 }
 
 namespace FenmeTec.OV.Oznamenie.V1
