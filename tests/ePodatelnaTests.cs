@@ -155,6 +155,9 @@ namespace FenmeTec.Tests
             long person = Convert.ToInt64(Db.Scalar("INSERT INTO ADRESAR (RODNE_CISLO, PRAVNA_FORMA, NOVY_FORMAT_MENA) VALUES (@p0, 0, 1) RETURNING JEDIN", rc.Substring(0, 6) + "/" + rc.Substring(6)));
             Db.Exec("INSERT INTO ADRESAR3 (ADRESAR, MENO, PRIEZVISKO) VALUES (@p0, 'Jana', 'Horváthová')", person);
             long company = Convert.ToInt64(Db.Scalar("INSERT INTO ADRESAR (ICO, PRAVNA_FORMA, MESTO) VALUES ('35697270', 2, 'Bratislava') RETURNING JEDIN"));
+            // A short IČO, asked for padded to 8 digits, is linked all the same.
+            long shortIco = Convert.ToInt64(Db.Scalar("INSERT INTO ADRESAR (ICO, PRAVNA_FORMA, MESTO) VALUES ('151742', 2, 'Bratislava') RETURNING JEDIN"));
+            Db.Exec("INSERT INTO ADRESAR_DETAILY (ADRESAR, UPDATE_ARDACO_EDESK_INFO_PO) VALUES (@p0, 1)", shortIco);
             Db.Exec("INSERT INTO ADRESAR_DETAILY (ADRESAR, UPDATE_ARDACO_EDESK_INFO) VALUES (@p0, 1)", person);
             Db.Exec("INSERT INTO ADRESAR_DETAILY (ADRESAR, UPDATE_ARDACO_EDESK_INFO_PO) VALUES (@p0, 1)", company);
             Assert.True((bool)Call(c, "SynchronizeContactsFORodneCislo"));
@@ -162,6 +165,7 @@ namespace FenmeTec.Tests
             Call(c, "AdresarParovanie");
             Assert.Equal("Horváthová", Db.Scalar("SELECT E.PERSON_FAMILY_NAME FROM ADRESAR A JOIN ARDACO_EDESK_INFO E ON E.JEDIN = A.ARDACO_EDESK_INFO WHERE A.JEDIN = @p0", person));
             Assert.Equal("Okresný súd Bratislava I", Db.Scalar("SELECT E.CORPORATE_NAME FROM ADRESAR A JOIN ARDACO_EDESK_INFO E ON E.JEDIN = A.ARDACO_EDESK_INFO WHERE A.JEDIN = @p0", company));
+            Assert.Equal("Sociálna poisťovňa", Db.Scalar("SELECT E.CORPORATE_NAME FROM ADRESAR A JOIN ARDACO_EDESK_INFO E ON E.JEDIN = A.ARDACO_EDESK_INFO WHERE A.JEDIN = @p0", shortIco));
             Assert.Equal("Bratislava", Db.Scalar("SELECT D.MUNICIPALITY FROM ADRESAR A JOIN ARDACO_EDESK_ADDRESS D ON D.ARDACO_EDESK_INFO = A.ARDACO_EDESK_INFO WHERE A.JEDIN = @p0", company));
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT UPDATE_ARDACO_EDESK_INFO + UPDATE_ARDACO_EDESK_INFO_PO FROM ADRESAR_DETAILY WHERE ADRESAR = @p0", person)));
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT UPDATE_ARDACO_EDESK_INFO + UPDATE_ARDACO_EDESK_INFO_PO FROM ADRESAR_DETAILY WHERE ADRESAR = @p0", company)));
