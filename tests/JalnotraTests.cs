@@ -61,17 +61,16 @@ namespace FenmeTec.Tests
         }
 
         [Fact]
-        public void UnreadableNoticeIsLoggedAndItsDayStaysUndone()
+        public void UnreadableNoticeIsSkippedAndLaterDaysFollow()
         {
-            string logDir = Path.Combine(Db.OutBin, "FenmeTec.Tests", "log");
-            int before = Directory.CreateDirectory(logDir).GetFiles("*Exception.log").Length;
+            Db.Exec("DELETE FROM OV_DOV_FILES WHERE SUBOR = 'dov210316.xml'");
             Db.Setting("JALNOTRA_DOCH_DATUM_OD", "DATUM", new DateTime(2021, 3, 15));
 
-            Assert.False((bool)Step("DocasnaOchrana"));
+            Assert.True((bool)Step("DocasnaOchrana"));
 
-            Assert.Equal(before + 1, Directory.GetFiles(logDir, "*Exception.log").Length);
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM OV_DOV WHERE SUBOR = 'dov210316.xml'")));
-            Assert.Equal(new DateTime(2021, 3, 15), Db.Scalar("SELECT DATUM FROM NASTAVENIA WHERE PREMENNA = 'JALNOTRA_DOCH_DATUM_OD'"));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM OV_DOV_FILES WHERE SUBOR = 'dov210316.xml'")));
+            Assert.Equal(Day(2), Db.Scalar("SELECT DATUM FROM NASTAVENIA WHERE PREMENNA = 'JALNOTRA_DOCH_DATUM_OD'"));
             Db.Setting("JALNOTRA_DOCH_DATUM_OD", "DATUM", Day(3));
         }
 

@@ -286,7 +286,7 @@ namespace FenmeTec.JalnotraModule
                                 }
                                 lCounter--;
                             }
-                            lResult.PSČ = lCompanyInfo[lCounter].Trim().Split(' ')[0];
+                            lResult.PSČ = string.Join(string.Empty, lCompanyInfo[lCounter].Trim().Split(' ').Take(lCompanyInfo[lCounter].Trim().Split(' ').Length > 2 ? 2 : 1));
                             // Remove(0, 6) drops a postcode written as "NNN NN" plus one space.
                             // Postcodes in any other shape leave a wrong city value.
                             lResult.Mesto = lCompanyInfo[lCounter].Trim().Remove(0, 6);
@@ -354,7 +354,7 @@ namespace FenmeTec.JalnotraModule
                                 }
                                 lCounter--;
                             }
-                            lResult.PSČ = lCompanyInfo[lCounter].Trim().Split(' ')[0];
+                            lResult.PSČ = string.Join(string.Empty, lCompanyInfo[lCounter].Trim().Split(' ').Take(lCompanyInfo[lCounter].Trim().Split(' ').Length > 2 ? 2 : 1));
                             lResult.Mesto = lCompanyInfo[lCounter].Trim().Remove(0, 6).Trim();
                             lCounter--;
                             lResult.Ulica = lCompanyInfo[lCounter].Replace("so sídlom", string.Empty).Trim();
@@ -540,16 +540,17 @@ namespace FenmeTec.JalnotraModule
 
             lCommand.CommandText = lSQL.ToString();
 
-            // A null item left by a failed parse throws here, and the caller reports the day as
-            // failed. Text values are cut to the SafeSubstring lengths given here.
+            // A null item left by a failed parse is skipped. Text values are cut to the
+            // SafeSubstring lengths given here.
             foreach (DOV.datarootQExportXMLpb lItem in obj.Items)
             {
+                if (lItem == null) continue;
                 lCommand.Parameters.Clear();
                 lCommand.Parameters.Add("@CISLO", lItem.Číslopublikácie);
-                lCommand.Parameters.Add("@ICO", lItem.IČO.Trim());
-                // An empty Dátum or Datumopisu string makes XmlConvert throw, which also fails the
-                // day.
-                lCommand.Parameters.Add("@DATUM", System.Xml.XmlConvert.ToDateTime(lItem.Dátum, System.Xml.XmlDateTimeSerializationMode.Local));
+                lCommand.Parameters.Add("@ICO", (lItem.IČO ?? string.Empty).Trim());
+                // An empty Datumopisu string makes XmlConvert throw, which fails the day. A
+                // missing Dátum is stored as null.
+                lCommand.Parameters.Add("@DATUM", string.IsNullOrEmpty(lItem.Dátum) ? (object)DBNull.Value : System.Xml.XmlConvert.ToDateTime(lItem.Dátum, System.Xml.XmlDateTimeSerializationMode.Local));
                 lCommand.Parameters.Add("@DATUM_OPISU", System.Xml.XmlConvert.ToDateTime(lItem.Datumopisu, System.Xml.XmlDateTimeSerializationMode.Local));
                 lCommand.Parameters.Add("@NAZOV", Common.SafeSubstring(lItem.Názovspoločnosti, 0, 250));
                 lCommand.Parameters.Add("@ULICA", Common.SafeSubstring(lItem.Ulica, 0, 100));
