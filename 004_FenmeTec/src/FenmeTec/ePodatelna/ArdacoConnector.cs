@@ -606,7 +606,7 @@ namespace FenmeTec.ePodatelna
                 // becomes the new watermark whether or not a matching case was found.
                 vMaxJedin = (int)vReader[0];
                 module.Log.LogIt("AssignToCases", "ARDACO_MESSAGES.JEDIN = " + vMaxJedin.ToString());
-                IntAssignToCase(vTrans, vMaxJedin, (string)vReader[1], (string)vReader[2]);
+                IntAssignToCase(vTrans, vMaxJedin, vReader[1] as string, vReader[2] as string);
             }
             vReader.Close();
             // The watermark is not advanced in development mode, so test runs can be repeated over
@@ -682,7 +682,7 @@ namespace FenmeTec.ePodatelna
                 //POPIS
                 cmdZapisDennika.Parameters.Add("@POPIS", (string)vReader["DENNIK_DORUCENIE_POPIS"]);
                 //VYBAVUJE
-                cmdZapisDennika.Parameters.Add("@VYBAVUJE", vReader["DENNIK_DORUCENIE_VYBAVUJE"] ?? vReader["VYTVORIL"]);
+                cmdZapisDennika.Parameters.Add("@VYBAVUJE", vReader.IsDBNull(vReader.GetOrdinal("DENNIK_DORUCENIE_VYBAVUJE")) ? vReader["VYTVORIL"] : vReader["DENNIK_DORUCENIE_VYBAVUJE"]);
                 //POZNAMKA
                 cmdZapisDennika.Parameters.Add("@POZNAMKA", "Zásielka doručená do dátovej schránky dňa " + iDeliveryDate.ToString() + " adresátovi " + ((string)vReader["ADRESAT"]));
                 cmdZapisDennika.ExecuteNonQuery();
@@ -1006,6 +1006,7 @@ namespace FenmeTec.ePodatelna
                     if ((vMessages.operationResult.errorCode == "0") & (vMessages.responseMessage != null))
                     {
                         module.Log.LogIt("GetMessagesFromServer", "Messages.Count = " + vMessages.responseMessage.Count().ToString());
+                        vContinue = vMessages.responseMessage.Count() > 0;
                         if (vMessages.responseMessage.Count() > 0)
                         {
                             // The hash covers the ordered list of message ids in the unprocessed
@@ -1157,7 +1158,8 @@ namespace FenmeTec.ePodatelna
             FbDataReader vReader = cmd.ExecuteReader();
             while (vReader.Read())
             {
-                vApprovalStatus = vReader.GetInt32(vReader.GetOrdinal("APPROVAL_STATUS"));
+                if (!vReader.IsDBNull(vReader.GetOrdinal("APPROVAL_STATUS")))
+                    vApprovalStatus = vReader.GetInt32(vReader.GetOrdinal("APPROVAL_STATUS"));
             }
             vReader.Close();
             cmd.Transaction.Commit();
