@@ -58,6 +58,7 @@ namespace FenmeTec.ExeServis
             }
             catch (System.Exception E)
             {
+                result = false;
                 CommunicationLogger errorLog = new CommunicationLogger("Exception");
                 errorLog.LogIt("General exception - Message",
                                E.Message);
