@@ -270,6 +270,8 @@ namespace FenmeTec.Tests
                 Platba(s, new DateTime(2024, 2, 15), 40);
                 Platba(s, new DateTime(2024, 3, 1), 100);
             }
+            // A case without its amount is skipped, and the others are still checked.
+            Param(Spis("Bez").S, "PLATBY_POVINNY_ENABLED", 1);
             var m = Steps<KontrolaPlatbaPovinny>("KontrolaPlatbaPovinnySpisy", "KontrolaPlatbaPovinnyUhrady", "KontrolaPlatbaPovinnyZapisNaNastenku", "KontrolaPlatbaPovinnyAktualizujDatumKontroly");
             Assert.Equal(1, Notices("EXE_SERVIS_KONTROLA_PLATBA_POV", malo.S));
             Assert.Equal(0, Notices("EXE_SERVIS_KONTROLA_PLATBA_POV", dost.S));

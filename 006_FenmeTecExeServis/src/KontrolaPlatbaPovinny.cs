@@ -83,8 +83,10 @@ namespace FenmeTec.ExeServis
                 spis.SpisyJedin = reader.GetInt64(reader.GetOrdinal("JEDIN"));
                 spis.SpisyCislo = reader.GetString(reader.GetOrdinal("SPIS_CISLO"));
                 spis.PovinnyJedin = reader.GetInt64(reader.GetOrdinal("POVINNY"));
-                // SUMA and DEN_KONTROLY are read without a null check, so a case missing either
-                // setting throws here and aborts the whole run.
+                // A case missing the SUMA or DEN_KONTROLY setting is skipped, so the other cases
+                // are still checked.
+                if (reader.IsDBNull(reader.GetOrdinal("SUMA")) || reader.IsDBNull(reader.GetOrdinal("DEN_KONTROLY")))
+                    continue;
                 spis.Suma = reader.GetFloat(reader.GetOrdinal("SUMA"));
                 spis.Datum = reader.GetDateTime(reader.GetOrdinal("DATUM")).Date;
                 spis.DenKontroly = reader.GetInt16(reader.GetOrdinal("DEN_KONTROLY"));
