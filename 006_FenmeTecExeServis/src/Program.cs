@@ -21,6 +21,7 @@ namespace FenmeTec.ExeServis
 
 				if (!result)
 				{
+					result = true;
 					// Modules run in this fixed order against one shared logger; each still runs
 					// after an earlier one returns false, since results are only combined with &=.
 					UPVSKontrolaDatumuDorucenia upvsKontrola = new UPVSKontrolaDatumuDorucenia(args, Log);
