@@ -324,10 +324,11 @@ namespace FenmeTec.OV
         /// </summary>
         public bool ParujPodlaAdresara(ref int iPocet)
         {
+            FbConnection data_conn = null;
             try
             {
                 Log.LogIt("ParujPodlaAdresara", "Začiatok párovania "  + iPocet.ToString() + " záznamov adresára.");
-                FbConnection data_conn = DBConnectionDetails.CreateAndOpenConnection();
+                data_conn = DBConnectionDetails.CreateAndOpenConnection();
                 FbCommand data_command = new FbCommand();
                 data_command.Connection = data_conn;
                 FbTransaction data_trans = data_command.Connection.BeginTransaction(Common.GetDefaultTransactionBehavior(false));
@@ -356,6 +357,11 @@ namespace FenmeTec.OV
             }
             catch (Exception e)
             {
+                if (data_conn != null)
+                {
+                    data_conn.Close();
+                }
+
                 Log.LogIt("General exception - Message", e.Message);
 
                 if (e.InnerException != null)
@@ -387,10 +393,11 @@ namespace FenmeTec.OV
         /// </summary>
         public bool ParujPodlaVestnika(ref int iPocet)
         {
+            FbConnection data_conn = null;
             try
             {
                 Log.LogIt("ParujPodlaVestnika", "Začiatok párovania " + iPocet.ToString()+ " záznamov vestníka.");
-                FbConnection data_conn = DBConnectionDetails.CreateAndOpenConnection();
+                data_conn = DBConnectionDetails.CreateAndOpenConnection();
                 FbCommand data_command = new FbCommand();
                 data_command.Connection = data_conn;
                 FbTransaction data_trans = data_command.Connection.BeginTransaction(Common.GetDefaultTransactionBehavior(false));
@@ -418,6 +425,11 @@ namespace FenmeTec.OV
             }
             catch (Exception e)
             {
+                if (data_conn != null)
+                {
+                    data_conn.Close();
+                }
+
                 Log.LogIt("General exception - Message", e.Message);
 
                 if (e.InnerException != null)
@@ -1200,7 +1212,7 @@ namespace FenmeTec.OV
             Osoba.Stat = iDokument.AkciovaSpolocnost.Sidlo.Stat;
             Osoba.Save();
 
-            // These optional shareholder blocks fill in a party row without calling Save.
+            // These optional shareholder blocks each store one more party row.
             if (iDokument.VacsinovyAkcionarFO != null)
             {
                 Osoba = new DBOVOsoby(data_trans);
@@ -1218,6 +1230,7 @@ namespace FenmeTec.OV
                 Osoba.Stat = iDokument.VacsinovyAkcionarFO.Bydlisko.Stat;
                 Osoba.DatumNarodenia = iDokument.VacsinovyAkcionarFO.DatumNarodenia;
                 Osoba.Hlavny = true;
+                Osoba.Save();
             }
 
             if (iDokument.VacsinovyAkcionarPO != null)
@@ -1226,14 +1239,15 @@ namespace FenmeTec.OV
                 Osoba.OV = OVJedin;
                 Osoba.Vztah = VztahOsoby.Akcionar;
                 Osoba.FyzickaOsoba = false;
-                Osoba.Nazov = iDokument.AkciovaSpolocnost.ObchodneMenoNazov;
-                Osoba.ICO = iDokument.AkciovaSpolocnost.Ico;
-                Osoba.Ulica = iDokument.AkciovaSpolocnost.Sidlo.Ulica;
-                Osoba.CisloUI = iDokument.AkciovaSpolocnost.Sidlo.Cislo;
-                Osoba.PSC = iDokument.AkciovaSpolocnost.Sidlo.Psc;
-                Osoba.Obec = iDokument.AkciovaSpolocnost.Sidlo.Obec;
-                Osoba.Stat = iDokument.AkciovaSpolocnost.Sidlo.Stat;
+                Osoba.Nazov = iDokument.VacsinovyAkcionarPO.ObchodneMenoNazov;
+                Osoba.ICO = iDokument.VacsinovyAkcionarPO.Ico;
+                Osoba.Ulica = iDokument.VacsinovyAkcionarPO.Sidlo.Ulica;
+                Osoba.CisloUI = iDokument.VacsinovyAkcionarPO.Sidlo.Cislo;
+                Osoba.PSC = iDokument.VacsinovyAkcionarPO.Sidlo.Psc;
+                Osoba.Obec = iDokument.VacsinovyAkcionarPO.Sidlo.Obec;
+                Osoba.Stat = iDokument.VacsinovyAkcionarPO.Sidlo.Stat;
                 Osoba.Hlavny = true;
+                Osoba.Save();
             }
 
             data_trans.Commit();
