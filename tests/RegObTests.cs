@@ -111,6 +111,7 @@ namespace FenmeTec.Tests
             Assert.Equal(80, okres.Invoke(m, new object[] { "Krajský súd v Banskej Bystrici" }));
             Assert.Equal(65, okres.Invoke(m, new object[] { "Okresný súd Bratislava III" }));
             Assert.Equal(5, okres.Invoke(m, new object[] { "Okresný súd Košice - okolie" }));
+            Assert.Equal(59, okres.Invoke(m, new object[] { "Okresný súd Košice IV" }));
             Assert.Equal(88, okres.Invoke(m, new object[] { "Justičná pokladnica" }));
             // An issuer without a district is not sent.
             Case(1, "Notársky úrad Poprad", "", new DateTime(1971, 3, 17));

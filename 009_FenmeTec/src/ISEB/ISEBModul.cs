@@ -429,7 +429,7 @@ namespace FenmeTec.ISEB
                     else if (poverenieVydalNoDiac.Contains("kosic"))
                     {
                         if (poverenieVydalNoDiac.Contains("okolie")) { return 5; }
-                        if (poverenieVydalNoDiac.Contains("iv") | poverenieVydalNoDiac.Contains("4")) { return 56; }
+                        if (poverenieVydalNoDiac.Contains("iv") | poverenieVydalNoDiac.Contains("4")) { return 59; }
                         if (poverenieVydalNoDiac.Contains("iii") | poverenieVydalNoDiac.Contains("3")) { return 34; }
                         if (poverenieVydalNoDiac.Contains("ii") | poverenieVydalNoDiac.Contains("2")) { return 35; }
                         if (poverenieVydalNoDiac.Contains("i") | poverenieVydalNoDiac.Contains("1")) { return 14; }
