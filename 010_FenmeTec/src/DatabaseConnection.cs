@@ -23,11 +23,12 @@ namespace FenmeTec
             FbConnectionStringBuilder cs = new FbConnectionStringBuilder();
             cs.UserID = Username;
             cs.Password = Password;
-            // ServerName and Port are not copied into the builder; only DatabasePath decides the
-            // target.
+            // ServerName, Port and DatabasePath together decide the target.
+            cs.DataSource = ServerName;
+            cs.Port = Port;
             cs.Database = DatabasePath;
-            // Dialect 3 and UTF8 are fixed for every connection; only credentials and the database
-            // path vary per instance.
+            // Dialect 3 and UTF8 are fixed for every connection; only credentials, server, port and
+            // the database path vary per instance.
             cs.Dialect = 3;
             cs.Charset = "UTF8";
             // Pooling is on, so identical connection strings share physical connections and
