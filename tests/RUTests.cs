@@ -56,6 +56,15 @@ namespace FenmeTec.Tests
         }
 
         [Fact]
+        public void PersonWithoutBirthDateIsFoundAgain()
+        {
+            Module ru = NewModule();
+            var save = typeof(Module).GetMethod("SaveFO", BindingFlags.NonPublic | BindingFlags.Instance);
+            var fo = new FyzickaOsoba { Meno = "Ján", Priezvisko = "Bez dátumu", Adresa = new Adresa() };
+            Assert.Equal(save.Invoke(ru, new object[] { fo }), save.Invoke(ru, new object[] { fo }));
+        }
+
+        [Fact]
         public void DaysReachBackAMonthArePagedAndTheLastDayWithDataIsKept()
         {
             NewModule().ZiskajKonaniaPodlaDatumu();

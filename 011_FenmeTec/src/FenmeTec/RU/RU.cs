@@ -607,17 +607,16 @@ namespace FenmeTec.RU
             // A natural person is found again only when name, birth date and the whole address
             // match exactly on the truncated values. Any change in one field produces a new
             // RU_OSOBA row rather than updating the old one.
-            lSB.AppendLine(@"                   WHERE MENO = @MENO AND PRIEZVISKO = @PRIEZVISKO AND DATUM_NARODENIA = @DATUM_NARODENIA AND ULICA = @ULICA AND PSC = @PSC AND");
+            lSB.AppendLine(@"                   WHERE MENO = @MENO AND PRIEZVISKO = @PRIEZVISKO AND DATUM_NARODENIA IS NOT DISTINCT FROM @DATUM_NARODENIA AND ULICA = @ULICA AND PSC = @PSC AND");
             lSB.AppendLine(@"                         ORIENTACNE_CISLO = @ORIENTACNE_CISLO AND SUPISNE_CISLO = @SUPISNE_CISLO AND OBEC = @OBEC AND KRAJINA = @KRAJINA");
             lSB.AppendLine(@"                   ROWS 1 TO 1),");
             lSB.AppendLine(@"                 NEXT VALUE FOR RU_OSOBA_ID)");
             lSB.AppendLine(@"  FROM RDB$DATABASE");
             lCmd.CommandText = lSB.ToString();
             lCmd.Parameters.Clear();
-            // The lookup compares the raw birth date. The insert below writes null for MinValue,
-            // and null never equals anything in SQL, so such a person is not found again and gets
-            // a new key on every save.
-            lCmd.Parameters.Add("@DATUM_NARODENIA", iOsoba.DatumNarodenia);
+            // The lookup maps MinValue to null like the insert below, and compares with
+            // IS NOT DISTINCT FROM, so a person stored with a null birth date is found again.
+            lCmd.Parameters.Add("@DATUM_NARODENIA", iOsoba.DatumNarodenia == new DateTime(1, 1, 1) ? (DateTime?)null : iOsoba.DatumNarodenia);
             // Lookup values must be built exactly like the stored values below (same Win1250
             // cleanup, same length cut), or the equality match fails and duplicates appear.
             lCmd.Parameters.Add("@MENO", Common.SafeSubstring(Common.AssureValidWin1250(iOsoba.Meno) ?? string.Empty, 0, 50));
