@@ -430,9 +430,13 @@ namespace FenmeTec.LORVIRACommunication
             Envelope.Sender = Sender;
 
 
-            // Envelope.Sender is the shared Sender instance, so setting OrgUnitID here also
-            // changes it for every later message sent through this module.
-            if (Request is StopOrderExec & OrgUnitId != string.Empty) Envelope.Sender.OrgUnitID = OrgUnitId;
+            // OrgUnitID is set on a copy of the shared Sender instance, so later messages sent
+            // through this module keep the original value.
+            if (Request is StopOrderExec & OrgUnitId != string.Empty)
+            {
+                Envelope.Sender = CloneSender();
+                Envelope.Sender.OrgUnitID = OrgUnitId;
+            }
 
             byte[] EncryptedKey;
             byte[] EncryptedIV;
@@ -466,6 +470,15 @@ namespace FenmeTec.LORVIRACommunication
             return Client.SendMessage(SendMessageObject);
         }
 
+
+        private ctSender CloneSender()
+        {
+            var serializer = new XmlSerializer(typeof(ctSender));
+            var mem = new MemoryStream();
+            serializer.Serialize(mem, Sender);
+            mem.Position = 0;
+            return (ctSender) serializer.Deserialize(mem);
+        }
 
         public string CreateSHA1(string hashSource)
         {
