@@ -479,11 +479,12 @@ namespace FenmeTec.LORVIRACommunication
             tmpDBcmd.Parameters.Add("@RESPONSE_MSG_ID", MsgId);
             tmpDBcmd.ExecuteNonQuery();
             //Ulozim obsah odpovede do tabulky LORVIRA_DETAILS -v query bol inak pouzity UPDATE OR INSERT INTO, ale to nemoze byt pouzite pri neunikatnom indexe
-            tmpDBcmd.CommandText = "UPDATE LORVIRA_DETAILS SET ANSWER=@ANSWER, DATE_CREATED=@DATE_CREATED WHERE LORVIRA_REQUESTS = (SELECT JEDIN FROM LORVIRA_REQUESTS WHERE REQUEST_ID = @JEDIN AND TYP = 3 ROWS 1 TO 1)";
+            tmpDBcmd.CommandText = "UPDATE LORVIRA_DETAILS SET ANSWER=@ANSWER, DATE_CREATED=@DATE_CREATED WHERE LORVIRA_REQUESTS = (SELECT JEDIN FROM LORVIRA_REQUESTS WHERE REQUEST_ID = @JEDIN AND USER_ID = @USER_ID AND TYP = 3 ROWS 1 TO 1)";
             tmpDBcmd.Parameters.Clear();
             tmpDBcmd.Parameters.Add("@ANSWER", Response.Answer);
             tmpDBcmd.Parameters.Add("@DATE_CREATED", Response.DateCreated);
             tmpDBcmd.Parameters.Add("@JEDIN", LorviraRequestsId);
+            tmpDBcmd.Parameters.Add("@USER_ID", iUserID);
             tmpDBcmd.ExecuteNonQuery();
 
             tmpDBcmd.Transaction.Commit();
