@@ -107,6 +107,7 @@ namespace FenmeTec.LORVIRACommunication
                     communicationLogger.LogIt("General exception - InnerException.Message", ex.InnerException.Message);
                 }
                 communicationLogger.LogIt("General exception - StackTrace", ex.StackTrace);
+                return false;
             }
             return true;
         }
@@ -123,32 +124,28 @@ namespace FenmeTec.LORVIRACommunication
         {
             lorvira.Log.LogIt("SavePNNewRequest", DecryptedMsg);
             PNNewRequest paymentNotification = ParsePNNewRequest(DecryptedMsg);
-            SavePaymentNotificationToDB(paymentNotification);
-            return true;
+            return SavePaymentNotificationToDB(paymentNotification);
         }
 
         private bool SavePNRepeatedRequest(string DecryptedMsg)
         {
             lorvira.Log.LogIt("SavePNRepeatedRequest", DecryptedMsg);
             PNRepeatedRequest paymentNotification = ParsePNRepeatedRequest(DecryptedMsg);
-            SavePaymentNotificationToDB(paymentNotification);
-            return true;
+            return SavePaymentNotificationToDB(paymentNotification);
         }
 
         private bool SavePNNewOrder(string DecryptedMsg)
         {
             lorvira.Log.LogIt("SavePNNewOrder", DecryptedMsg);
             PNNewOrder paymentNotification = ParsePNNewOrder(DecryptedMsg);
-            SavePaymentNotificationToDB(paymentNotification);
-            return true;
+            return SavePaymentNotificationToDB(paymentNotification);
         }
 
         private bool SavePNRepeatedOrder(string DecryptedMsg)
         {
             lorvira.Log.LogIt("SavePNRepeatedOrder", DecryptedMsg);
             PNRepeatedOrder paymentNotification = ParsePNRepeatedOrder(DecryptedMsg);
-            SavePaymentNotificationToDB(paymentNotification);
-            return true;
+            return SavePaymentNotificationToDB(paymentNotification);
         }
 
         private bool SaveRetrievedMessage(ctReceivingEnvelope Envelope, string DecryptedMsg)
@@ -426,6 +423,7 @@ namespace FenmeTec.LORVIRACommunication
                 lorvira.Log.LogIt("InternalRetrieveMessagesAgain", "MsgId = " + msgId);
                 result = true;
             }
+            fbDataReader.Close();
             if (msgIdsType.Count > 0)
             {
                 lorvira.Log.LogIt("InternalRetrieveMessagesAgain", msgIdsType.Count.ToString() + " messages are going to be retrieved again.");
@@ -443,7 +441,6 @@ namespace FenmeTec.LORVIRACommunication
                     }
                 }
             }
-            fbDataReader.Close();
             fbCommand.Transaction.Commit();
             fbCommand.Dispose();
             fbConnection.Close();
