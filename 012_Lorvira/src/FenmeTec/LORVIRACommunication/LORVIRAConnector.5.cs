@@ -71,9 +71,13 @@ namespace FenmeTec.LORVIRACommunication
             FbConnection DBConn = this.CreateAndOpenConnection();
 
             FbCommand DBComm = new FbCommand();
+            FbTransaction DBTrans = null;
+            FbDataReader DBReader = null;
+            try
+            {
             DBComm.Connection = DBConn;
             // Both selects run in one transaction, so they see the same state of LORVIRA_REQUESTS.
-            FbTransaction DBTrans = DBComm.Connection.BeginTransaction(GetDefaultTransactionBehavior());
+            DBTrans = DBComm.Connection.BeginTransaction(GetDefaultTransactionBehavior());
             // Associate transaction with command.
             DBComm.Transaction = DBTrans;
 
@@ -94,7 +98,7 @@ namespace FenmeTec.LORVIRACommunication
             // yields no rows.
             DBComm.Parameters.Add("@REQUEST_ID", iRequest.CaseIdent.RequestID);
             DBComm.Parameters.Add("@USER_ID", iUserID);
-            FbDataReader DBReader = DBComm.ExecuteReader();
+            DBReader = DBComm.ExecuteReader();
             while (DBReader.Read())
             {
                 iRequest.Question = DBReader.GetString(DBReader.GetOrdinal(QUESTION_COL));
@@ -102,6 +106,7 @@ namespace FenmeTec.LORVIRACommunication
                 // contain the BAILIFF_CHANGE and ORIGINAL_* columns.
                 this.LoadOriginalSender(ref iOriginalSender, DBReader);
             }
+            DBReader.Close();
             
             SQLText.Clear();
             SQLText.AppendLine("SELECT a.PERSON_TYPE_ID, a.RC, a.BIRTH_DATE, a.ICO, a.SURNAME, a.NAME, a.COUNTRY_CODE, a.SNOU, a.IN_REPLY_TO");
@@ -218,11 +223,23 @@ namespace FenmeTec.LORVIRACommunication
             // The transaction is committed even though it only read data. This ends it before the
             // connection is closed.
             DBTrans.Commit();
-            DBComm.Dispose();
-            DBConn.Close();
             // The method always returns true when no exception is thrown, including when no rows
             // were found.
             return true;
+            }
+            finally
+            {
+                if (DBReader != null)
+                {
+                    DBReader.Close();
+                }
+                if (DBTrans != null)
+                {
+                    DBTrans.Dispose();
+                }
+                DBComm.Dispose();
+                DBConn.Close();
+            }
         }
 
     }
