@@ -438,7 +438,8 @@ namespace FenmeTec.LORVIRACommunication
 
                     if (!dr.IsDBNull(dr.GetOrdinal("DATE_END")))
                     {
-                        a.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        a.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        a.InterestDateEndSpecified = true;
                     }
                     // PERIODICITY is mapped through GetPeriodicity, and DATE_START must be
                     // non-NULL because GetDateTime is called on it without a check.
@@ -481,7 +482,8 @@ namespace FenmeTec.LORVIRACommunication
 
                     if (!dr.IsDBNull(dr.GetOrdinal("DATE_END")))
                     {
-                        a.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        a.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        a.InterestDateEndSpecified = true;
                     }
                     a.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
                     if (dr.IsDBNull(dr.GetOrdinal("INTEREST_VALUE"))) // Teda su obe
@@ -517,7 +519,8 @@ namespace FenmeTec.LORVIRACommunication
 
                     if (!dr.IsDBNull(dr.GetOrdinal("DATE_END")))
                     {
-                        a.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        a.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        a.InterestDateEndSpecified = true;
                     }
                     a.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
                     if (dr.IsDBNull(dr.GetOrdinal("INTEREST_VALUE"))) // Teda su obe
@@ -553,7 +556,8 @@ namespace FenmeTec.LORVIRACommunication
 
                     if (!dr.IsDBNull(dr.GetOrdinal("DATE_END")))
                     {
-                        a.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        a.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        a.InterestDateEndSpecified = true;
                     }
                     a.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
                     if (dr.IsDBNull(dr.GetOrdinal("INTEREST_VALUE"))) // Teda su obe
