@@ -562,7 +562,7 @@ namespace FenmeTec.LORVIRACommunication
                     {
                         Lorvira.ctDebtVariablePart xx = new Lorvira.ctDebtVariablePart();
                         xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
-                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_END")); }
+                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); xx.InterestDateEndSpecified = true; }
                         xx.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
                         // A null INTEREST_VALUE means the interest is given as principal plus
                         // rate, which takes two items. Otherwise the fixed interest value is sent
@@ -601,7 +601,7 @@ namespace FenmeTec.LORVIRACommunication
                     {
                         Lorvira.ctDebtVariablePart xx = new Lorvira.ctDebtVariablePart();
                         xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
-                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_END")); }
+                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); xx.InterestDateEndSpecified = true; }
                         xx.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
                         if (reader.IsDBNull(reader.GetOrdinal("INTEREST_VALUE")))
                         {
@@ -631,7 +631,7 @@ namespace FenmeTec.LORVIRACommunication
                     {
                         Lorvira.ctDebtVariablePart xx = new Lorvira.ctDebtVariablePart();
                         xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
-                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_END")); }
+                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); xx.InterestDateEndSpecified = true; }
                         xx.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
                         if (reader.IsDBNull(reader.GetOrdinal("INTEREST_VALUE")))
                         {
@@ -661,7 +661,7 @@ namespace FenmeTec.LORVIRACommunication
                     {
                         Lorvira.ctDebtVariablePart xx = new Lorvira.ctDebtVariablePart();
                         xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
-                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_END")); }
+                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); xx.InterestDateEndSpecified = true; }
                         xx.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
                         if (reader.IsDBNull(reader.GetOrdinal("INTEREST_VALUE")))
                         {
