@@ -437,7 +437,8 @@ namespace FenmeTec.LORVIRACommunication
                     debtVariablePart.InterestDateStart = fdr.GetDateTime(fdr.GetOrdinal("DATE_START"));
                     if (!fdr.IsDBNull(fdr.GetOrdinal("DATE_END")))
                     {
-                        debtVariablePart.InterestDateStart = fdr.GetDateTime(fdr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEnd = fdr.GetDateTime(fdr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEndSpecified = true;
                     }
                     debtVariablePart.Periodicity = GetPeriodicity(fdr.GetInt32(fdr.GetOrdinal("PERIODICITY")));
                     // A null INTEREST_VALUE means the part is sent as Principal plus InterestRate.
@@ -475,7 +476,8 @@ namespace FenmeTec.LORVIRACommunication
                     debtVariablePart.InterestDateStart = fdr.GetDateTime(fdr.GetOrdinal("DATE_START"));
                     if (!fdr.IsDBNull(fdr.GetOrdinal("DATE_END")))
                     {
-                        debtVariablePart.InterestDateStart = fdr.GetDateTime(fdr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEnd = fdr.GetDateTime(fdr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEndSpecified = true;
                     }
                     debtVariablePart.Periodicity = GetPeriodicity(fdr.GetInt32(fdr.GetOrdinal("PERIODICITY")));
                     if (fdr.IsDBNull(fdr.GetOrdinal("INTEREST_VALUE")))
@@ -508,7 +510,8 @@ namespace FenmeTec.LORVIRACommunication
 
                     if (!fdr.IsDBNull(fdr.GetOrdinal("DATE_END")))
                     {
-                        debtVariablePart.InterestDateStart = fdr.GetDateTime(fdr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEnd = fdr.GetDateTime(fdr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEndSpecified = true;
                     }
 
                     debtVariablePart.Periodicity = GetPeriodicity(fdr.GetInt32(fdr.GetOrdinal("PERIODICITY")));
@@ -543,7 +546,8 @@ namespace FenmeTec.LORVIRACommunication
 
                     if (!fdr.IsDBNull(fdr.GetOrdinal("DATE_END")))
                     {
-                        debtVariablePart.InterestDateStart = fdr.GetDateTime(fdr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEnd = fdr.GetDateTime(fdr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEndSpecified = true;
                     }
 
                     debtVariablePart.Periodicity = GetPeriodicity(fdr.GetInt32(fdr.GetOrdinal("PERIODICITY")));
