@@ -495,7 +495,8 @@ namespace FenmeTec.LORVIRACommunication
                         debtVariablePart.InterestDateStart = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_START"));
                         if (!sqlReader.IsDBNull(sqlReader.GetOrdinal("DATE_END")))
                         {
-                            debtVariablePart.InterestDateStart = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_END"));  
+                            debtVariablePart.InterestDateEnd = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_END"));
+                            debtVariablePart.InterestDateEndSpecified = true;
                         }
                         debtVariablePart.Periodicity = GetPeriodicity(sqlReader.GetInt32(sqlReader.GetOrdinal("PERIODICITY")));
 
@@ -535,7 +536,8 @@ namespace FenmeTec.LORVIRACommunication
                         debtVariablePart.InterestDateStart = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_START"));
                         if (!sqlReader.IsDBNull(sqlReader.GetOrdinal("DATE_END")))
                         {
-                            debtVariablePart.InterestDateStart = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_END"));
+                            debtVariablePart.InterestDateEnd = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_END"));
+                            debtVariablePart.InterestDateEndSpecified = true;
                         }
                         debtVariablePart.Periodicity = GetPeriodicity(sqlReader.GetInt32(sqlReader.GetOrdinal("PERIODICITY")));
 
@@ -570,7 +572,8 @@ namespace FenmeTec.LORVIRACommunication
                         debtVariablePart.InterestDateStart = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_START"));
                         if (!sqlReader.IsDBNull(sqlReader.GetOrdinal("DATE_END")))
                         {
-                            debtVariablePart.InterestDateStart = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_END"));
+                            debtVariablePart.InterestDateEnd = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_END"));
+                            debtVariablePart.InterestDateEndSpecified = true;
                         }
                         debtVariablePart.Periodicity = GetPeriodicity(sqlReader.GetInt32(sqlReader.GetOrdinal("PERIODICITY")));
 
@@ -605,7 +608,8 @@ namespace FenmeTec.LORVIRACommunication
                         debtVariablePart.InterestDateStart = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_START"));
                         if (!sqlReader.IsDBNull(sqlReader.GetOrdinal("DATE_END")))
                         {
-                            debtVariablePart.InterestDateStart = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_END"));
+                            debtVariablePart.InterestDateEnd = sqlReader.GetDateTime(sqlReader.GetOrdinal("DATE_END"));
+                            debtVariablePart.InterestDateEndSpecified = true;
                         }
                         debtVariablePart.Periodicity = GetPeriodicity(sqlReader.GetInt32(sqlReader.GetOrdinal("PERIODICITY")));
 
