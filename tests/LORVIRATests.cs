@@ -179,7 +179,7 @@ namespace FenmeTec.Tests
             Receive(c);
             Assert.Equal(-1, Row(req, "STAV"));
             Db.Setting("LORVIRA_AUTOMATICKE_OPAKOVANIE", "CISLO", 1);
-            Db.Exec("UPDATE OR INSERT INTO NASTAVENIA (PREMENNA, CISLO, DATUM) VALUES ('LORVIRA_AUTOMATICKE_OPAKOVANIE_DNI', 0, NULL) MATCHING (PREMENNA)");
+            Db.Exec("UPDATE OR INSERT INTO NASTAVENIA (PREMENNA, CISLO, DATUM) VALUES ('LORVIRA_AUTOMATICKE_OPAKOVANIE_DNI', 1, NULL) MATCHING (PREMENNA)");
             c = Ready();
             Db.Setting("LORVIRA_AUTOMATICKE_OPAKOVANIE", "CISLO", 0);
             Assert.True(c.AutomatickeOpakovanieExecute());

@@ -182,9 +182,8 @@ namespace FenmeTec.LORVIRACommunication
                 cmd.Transaction = myTran;
 
                 // Returns 1 when at least CISLO days have passed since the last run date in DATUM;
-                // a missing DATUM counts as today, so the difference is 0 and only a CISLO of 0 or
-                // less triggers on the first pass.
-                cmd.CommandText = "SELECT IIF(CISLO <= CURRENT_DATE - COALESCE(DATUM, CURRENT_DATE), 1, 0) FROM NASTAVENIA WHERE PREMENNA='LORVIRA_AUTOMATICKE_OPAKOVANIE_DNI'";
+                // a missing DATUM is replaced with a fixed past date, so the first pass triggers.
+                cmd.CommandText = "SELECT IIF(CISLO <= CURRENT_DATE - COALESCE(DATUM, CAST('2015/1/1' AS DATE)), 1, 0) FROM NASTAVENIA WHERE PREMENNA='LORVIRA_AUTOMATICKE_OPAKOVANIE_DNI'";
                 FbDataReader r = cmd.ExecuteReader();
                 while (r.Read())
                 {
