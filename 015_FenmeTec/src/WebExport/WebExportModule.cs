@@ -150,6 +150,8 @@ namespace FenmeTec.WebExport
                 CommandE.CommandText = QueryE.ToString();
                 var DataReader = CommandE.ExecuteReader();
 
+                try
+                {
                 while (DataReader.Read())
                 {
                     Console.WriteLine(DataReader["JEDIN"]);
@@ -173,11 +175,19 @@ namespace FenmeTec.WebExport
 
                     CommandM.ExecuteNonQuery();
                 }
+                }
+                catch (Exception ex)
+                {
+                    log.LogIt("ExportAdresar()", ex.ToString());
+                    return false;
+                }
+                finally
+                {
+                    DataReader.Close();
 
-                DataReader.Close();
-
-                CloseAndDisconnectMySQL();
-                CloseAndDisconnectExekutor();
+                    CloseAndDisconnectMySQL();
+                    CloseAndDisconnectExekutor();
+                }
             }
 
             return true;
@@ -249,6 +259,8 @@ namespace FenmeTec.WebExport
                 CommandE.CommandText = QueryE.ToString();
                 var DataReader = CommandE.ExecuteReader();
 
+                try
+                {
                 while (DataReader.Read())
                 {
                     Console.WriteLine(DataReader["JEDIN"]);
@@ -300,11 +312,19 @@ namespace FenmeTec.WebExport
 
                     CommandM.ExecuteNonQuery();
                 }
+                }
+                catch (Exception ex)
+                {
+                    log.LogIt("ExportSpisy()", ex.ToString());
+                    return false;
+                }
+                finally
+                {
+                    DataReader.Close();
 
-                DataReader.Close();
-
-                CloseAndDisconnectMySQL();
-                CloseAndDisconnectExekutor();
+                    CloseAndDisconnectMySQL();
+                    CloseAndDisconnectExekutor();
+                }
             }
 
             return true;
@@ -341,6 +361,8 @@ namespace FenmeTec.WebExport
                 CommandE.CommandText = QueryE.ToString();
                 var DataReader = CommandE.ExecuteReader();
 
+                try
+                {
                 while (DataReader.Read())
                 {
                     Console.WriteLine(DataReader["JEDIN"]);
@@ -360,11 +382,19 @@ namespace FenmeTec.WebExport
 
                     CommandM.ExecuteNonQuery();
                 }
+                }
+                catch (Exception ex)
+                {
+                    log.LogIt("ExportUkonyPrehlad()", ex.ToString());
+                    return false;
+                }
+                finally
+                {
+                    DataReader.Close();
 
-                DataReader.Close();
-
-                CloseAndDisconnectMySQL();
-                CloseAndDisconnectExekutor();
+                    CloseAndDisconnectMySQL();
+                    CloseAndDisconnectExekutor();
+                }
             }
 
             return true;
@@ -398,6 +428,8 @@ namespace FenmeTec.WebExport
                 CommandE.CommandText = QueryE.ToString();
                 var DataReader = CommandE.ExecuteReader();
 
+                try
+                {
                 while (DataReader.Read())
                 {
                     Console.WriteLine(DataReader["JEDIN"]);
@@ -418,11 +450,19 @@ namespace FenmeTec.WebExport
 
                     CommandM.ExecuteNonQuery();
                 }
+                }
+                catch (Exception ex)
+                {
+                    log.LogIt("ExportPokladna()", ex.ToString());
+                    return false;
+                }
+                finally
+                {
+                    DataReader.Close();
 
-                DataReader.Close();
-
-                CloseAndDisconnectMySQL();
-                CloseAndDisconnectExekutor();
+                    CloseAndDisconnectMySQL();
+                    CloseAndDisconnectExekutor();
+                }
             }
 
             return true;
@@ -449,6 +489,8 @@ namespace FenmeTec.WebExport
                 CommandE.CommandText = QueryE.ToString();
                 var DataReader = CommandE.ExecuteReader();
 
+                try
+                {
                 while (DataReader.Read())
                 {
                     Console.WriteLine(DataReader["JEDIN"]);
@@ -464,11 +506,19 @@ namespace FenmeTec.WebExport
 
                     CommandM.ExecuteNonQuery();
                 }
+                }
+                catch (Exception ex)
+                {
+                    log.LogIt("ExportRozsudky()", ex.ToString());
+                    return false;
+                }
+                finally
+                {
+                    DataReader.Close();
 
-                DataReader.Close();
-
-                CloseAndDisconnectMySQL();
-                CloseAndDisconnectExekutor();
+                    CloseAndDisconnectMySQL();
+                    CloseAndDisconnectExekutor();
+                }
             }
 
             return true;
@@ -496,6 +546,8 @@ namespace FenmeTec.WebExport
                 CommandE.CommandText = QueryE.ToString();
                 var DataReader = CommandE.ExecuteReader();
 
+                try
+                {
                 while (DataReader.Read())
                 {
                     Console.WriteLine(DataReader["JEDIN"]);
@@ -510,11 +562,19 @@ namespace FenmeTec.WebExport
 
                     CommandM.ExecuteNonQuery();
                 }
+                }
+                catch (Exception ex)
+                {
+                    log.LogIt("ExportWebPristupy()", ex.ToString());
+                    return false;
+                }
+                finally
+                {
+                    DataReader.Close();
 
-                DataReader.Close();
-
-                CloseAndDisconnectMySQL();
-                CloseAndDisconnectExekutor();
+                    CloseAndDisconnectMySQL();
+                    CloseAndDisconnectExekutor();
+                }
             }
 
             return true;
@@ -542,6 +602,8 @@ namespace FenmeTec.WebExport
                 CommandE.CommandText = QueryE.ToString();
                 var DataReader = CommandE.ExecuteReader();
 
+                try
+                {
                 while (DataReader.Read())
                 {
                     Console.WriteLine(DataReader["JEDIN"]);
@@ -554,11 +616,19 @@ namespace FenmeTec.WebExport
 
                     CommandM.ExecuteNonQuery();
                 }
+                }
+                catch (Exception ex)
+                {
+                    log.LogIt("ExportWebPristupy2()", ex.ToString());
+                    return false;
+                }
+                finally
+                {
+                    DataReader.Close();
 
-                DataReader.Close();
-
-                CloseAndDisconnectMySQL();
-                CloseAndDisconnectExekutor();
+                    CloseAndDisconnectMySQL();
+                    CloseAndDisconnectExekutor();
+                }
             }
 
             return true;
