@@ -335,6 +335,7 @@ namespace FenmeTec.ExeServis
 			}
 			catch (Exception ex)
 			{
+				result = false;
 				// This local logger shadows the inherited Log so exceptions go to a separate
 				// "Exception" log.
 				CommunicationLogger Log = new CommunicationLogger("Exception");

@@ -253,6 +253,7 @@ namespace FenmeTec.ExeServis
             }
             catch (Exception e)
             {
+                vysledok = false;
                 CommunicationLogger _log = new CommunicationLogger("Exception");
                 _log.LogIt("General exception - Message", e.Message);
                 _log.LogIt("General exception - StackTrace", e.StackTrace);

@@ -518,13 +518,12 @@ namespace FenmeTec.ExeServis
             }
             catch (Exception exc)
             {
+                result = false;
                 Log.CommunicationLogger loggerException = new Log.CommunicationLogger("Exception");
                 loggerException.LogIt("General exception - Message", exc.Message);
                 loggerException.LogIt("General exception - StackTrace", exc.StackTrace);
             }
 
-            // An exception is logged, but result keeps its value at that point, which is usually
-            // true. Callers therefore cannot tell a thrown run from a clean one by this value.
             return result;
         }
     }

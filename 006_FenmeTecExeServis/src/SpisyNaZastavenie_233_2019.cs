@@ -1272,6 +1272,7 @@ namespace FenmeTec.ExeServis
             }
             catch (Exception ex)
             {
+                vysledok = false;
                 CommunicationLogger logError = new CommunicationLogger("Exception");
                 logError.LogIt("General exception - Message", ex.Message);
                 logError.LogIt("General exception - StackTrace", ex.StackTrace);
