@@ -432,42 +432,42 @@ namespace FenmeTec.LORVIRACommunication
 
                 if (dr.GetInt32(dr.GetOrdinal("DEBT_TYPE")) == 0) // Vykonávky
                 {
-                    Lorvira.ctDebtVariablePart a = new Lorvira.ctDebtVariablePart();
+                    Lorvira.ctDebtVariablePart debtVariablePart = new Lorvira.ctDebtVariablePart();
 
-                    a.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_START"));
+                    debtVariablePart.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_START"));
 
                     if (!dr.IsDBNull(dr.GetOrdinal("DATE_END")))
                     {
-                        a.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
-                        a.InterestDateEndSpecified = true;
+                        debtVariablePart.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEndSpecified = true;
                     }
                     // PERIODICITY is mapped through GetPeriodicity, and DATE_START must be
                     // non-NULL because GetDateTime is called on it without a check.
-                    a.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
+                    debtVariablePart.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
                     // When INTEREST_VALUE is NULL, the part carries PRINCIPAL and INTEREST_RATE as
                     // a pair. Otherwise it carries only INTEREST_VALUE. Items and ItemsElementName
                     // are parallel arrays, so they must keep the same length and order.
                     if (dr.IsDBNull(dr.GetOrdinal("INTEREST_VALUE"))) // Teda su obe
                     {
-                        a.Items = new decimal[2];
-                        a.ItemsElementName = new Lorvira.ItemsChoiceType[2];
+                        debtVariablePart.Items = new decimal[2];
+                        debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[2];
 
-                        a.Items[0] = dr.GetDecimal(dr.GetOrdinal("PRINCIPAL"));
-                        a.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
+                        debtVariablePart.Items[0] = dr.GetDecimal(dr.GetOrdinal("PRINCIPAL"));
+                        debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
                         // The rate is rounded to 5 decimals. For example, 0.0512345678 becomes
                         // 0.05123.
-                        a.Items[1] = Math.Round(dr.GetDecimal(dr.GetOrdinal("INTEREST_RATE")), 5);
-                        a.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
+                        debtVariablePart.Items[1] = Math.Round(dr.GetDecimal(dr.GetOrdinal("INTEREST_RATE")), 5);
+                        debtVariablePart.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
                     }
                     else
                     {
-                        a.Items = new decimal[1];
-                        a.ItemsElementName = new Lorvira.ItemsChoiceType[1];
+                        debtVariablePart.Items = new decimal[1];
+                        debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[1];
 
-                        a.Items[0] = dr.GetDecimal(dr.GetOrdinal("INTEREST_VALUE"));
-                        a.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
+                        debtVariablePart.Items[0] = dr.GetDecimal(dr.GetOrdinal("INTEREST_VALUE"));
+                        debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
                     }
-                    iRequest.DebtVariable[count].DebtPartCostExecutors = a;
+                    iRequest.DebtVariable[count].DebtPartCostExecutors = debtVariablePart;
                 }
                 else
                 {
@@ -476,35 +476,35 @@ namespace FenmeTec.LORVIRACommunication
 
                 if (dr.GetInt32(dr.GetOrdinal("DEBT_TYPE")) == 1) // Istina)
                 {
-                    Lorvira.ctDebtVariablePart a = new Lorvira.ctDebtVariablePart();
+                    Lorvira.ctDebtVariablePart debtVariablePart = new Lorvira.ctDebtVariablePart();
 
-                    a.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_START"));
+                    debtVariablePart.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_START"));
 
                     if (!dr.IsDBNull(dr.GetOrdinal("DATE_END")))
                     {
-                        a.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
-                        a.InterestDateEndSpecified = true;
+                        debtVariablePart.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEndSpecified = true;
                     }
-                    a.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
+                    debtVariablePart.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
                     if (dr.IsDBNull(dr.GetOrdinal("INTEREST_VALUE"))) // Teda su obe
                     {
-                        a.Items = new decimal[2];
-                        a.ItemsElementName = new Lorvira.ItemsChoiceType[2];
+                        debtVariablePart.Items = new decimal[2];
+                        debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[2];
 
-                        a.Items[0] = dr.GetDecimal(dr.GetOrdinal("PRINCIPAL"));
-                        a.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
-                        a.Items[1] = Math.Round(dr.GetDecimal(dr.GetOrdinal("INTEREST_RATE")), 5);
-                        a.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
+                        debtVariablePart.Items[0] = dr.GetDecimal(dr.GetOrdinal("PRINCIPAL"));
+                        debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
+                        debtVariablePart.Items[1] = Math.Round(dr.GetDecimal(dr.GetOrdinal("INTEREST_RATE")), 5);
+                        debtVariablePart.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
                     }
                     else
                     {
-                        a.Items = new decimal[1];
-                        a.ItemsElementName = new Lorvira.ItemsChoiceType[1];
+                        debtVariablePart.Items = new decimal[1];
+                        debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[1];
 
-                        a.Items[0] = dr.GetDecimal(dr.GetOrdinal("INTEREST_VALUE"));
-                        a.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
+                        debtVariablePart.Items[0] = dr.GetDecimal(dr.GetOrdinal("INTEREST_VALUE"));
+                        debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
                     }
-                    iRequest.DebtVariable[count].DebtPartPrincipal = a;
+                    iRequest.DebtVariable[count].DebtPartPrincipal = debtVariablePart;
                 }
                 else
                 {
@@ -513,35 +513,35 @@ namespace FenmeTec.LORVIRACommunication
 
                 if (dr.GetInt32(dr.GetOrdinal("DEBT_TYPE")) == 2) // Prislusenstvo)
                 {
-                    Lorvira.ctDebtVariablePart a = new Lorvira.ctDebtVariablePart();
+                    Lorvira.ctDebtVariablePart debtVariablePart = new Lorvira.ctDebtVariablePart();
 
-                    a.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_START"));
+                    debtVariablePart.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_START"));
 
                     if (!dr.IsDBNull(dr.GetOrdinal("DATE_END")))
                     {
-                        a.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
-                        a.InterestDateEndSpecified = true;
+                        debtVariablePart.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEndSpecified = true;
                     }
-                    a.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
+                    debtVariablePart.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
                     if (dr.IsDBNull(dr.GetOrdinal("INTEREST_VALUE"))) // Teda su obe
                     {
-                        a.Items = new decimal[2];
-                        a.ItemsElementName = new Lorvira.ItemsChoiceType[2];
+                        debtVariablePart.Items = new decimal[2];
+                        debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[2];
 
-                        a.Items[0] = dr.GetDecimal(dr.GetOrdinal("PRINCIPAL"));
-                        a.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
-                        a.Items[1] = Math.Round(dr.GetDecimal(dr.GetOrdinal("INTEREST_RATE")), 5);
-                        a.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
+                        debtVariablePart.Items[0] = dr.GetDecimal(dr.GetOrdinal("PRINCIPAL"));
+                        debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
+                        debtVariablePart.Items[1] = Math.Round(dr.GetDecimal(dr.GetOrdinal("INTEREST_RATE")), 5);
+                        debtVariablePart.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
                     }
                     else
                     {
-                        a.Items = new decimal[1];
-                        a.ItemsElementName = new Lorvira.ItemsChoiceType[1];
+                        debtVariablePart.Items = new decimal[1];
+                        debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[1];
 
-                        a.Items[0] = dr.GetDecimal(dr.GetOrdinal("INTEREST_VALUE"));
-                        a.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
+                        debtVariablePart.Items[0] = dr.GetDecimal(dr.GetOrdinal("INTEREST_VALUE"));
+                        debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
                     }
-                    iRequest.DebtVariable[count].DebtPartAccessories = a;
+                    iRequest.DebtVariable[count].DebtPartAccessories = debtVariablePart;
                 }
                 else
                 {
@@ -550,35 +550,35 @@ namespace FenmeTec.LORVIRACommunication
 
                 if (dr.GetInt32(dr.GetOrdinal("DEBT_TYPE")) == 3) // Odmena/ove)
                 {
-                    Lorvira.ctDebtVariablePart a = new Lorvira.ctDebtVariablePart();
+                    Lorvira.ctDebtVariablePart debtVariablePart = new Lorvira.ctDebtVariablePart();
 
-                    a.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_START"));
+                    debtVariablePart.InterestDateStart = dr.GetDateTime(dr.GetOrdinal("DATE_START"));
 
                     if (!dr.IsDBNull(dr.GetOrdinal("DATE_END")))
                     {
-                        a.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
-                        a.InterestDateEndSpecified = true;
+                        debtVariablePart.InterestDateEnd = dr.GetDateTime(dr.GetOrdinal("DATE_END"));
+                        debtVariablePart.InterestDateEndSpecified = true;
                     }
-                    a.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
+                    debtVariablePart.Periodicity = GetPeriodicity(dr.GetInt32(dr.GetOrdinal("PERIODICITY")));
                     if (dr.IsDBNull(dr.GetOrdinal("INTEREST_VALUE"))) // Teda su obe
                     {
-                        a.Items = new decimal[2];
-                        a.ItemsElementName = new Lorvira.ItemsChoiceType[2];
+                        debtVariablePart.Items = new decimal[2];
+                        debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[2];
 
-                        a.Items[0] = dr.GetDecimal(dr.GetOrdinal("PRINCIPAL"));
-                        a.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
-                        a.Items[1] = Math.Round(dr.GetDecimal(dr.GetOrdinal("INTEREST_RATE")), 5);
-                        a.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
+                        debtVariablePart.Items[0] = dr.GetDecimal(dr.GetOrdinal("PRINCIPAL"));
+                        debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
+                        debtVariablePart.Items[1] = Math.Round(dr.GetDecimal(dr.GetOrdinal("INTEREST_RATE")), 5);
+                        debtVariablePart.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
                     }
                     else
                     {
-                        a.Items = new decimal[1];
-                        a.ItemsElementName = new Lorvira.ItemsChoiceType[1];
+                        debtVariablePart.Items = new decimal[1];
+                        debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[1];
 
-                        a.Items[0] = dr.GetDecimal(dr.GetOrdinal("INTEREST_VALUE"));
-                        a.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
+                        debtVariablePart.Items[0] = dr.GetDecimal(dr.GetOrdinal("INTEREST_VALUE"));
+                        debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
                     }
-                    iRequest.DebtVariable[count].DebtPartCostEntitledPerson = a;
+                    iRequest.DebtVariable[count].DebtPartCostEntitledPerson = debtVariablePart;
                 }
                 else
                 {

@@ -560,36 +560,36 @@ namespace FenmeTec.LORVIRACommunication
                     //-----------------Debt part No. 1----------------------------------------------------------
                     if (reader.GetInt32(reader.GetOrdinal("DEBT_TYPE")) == 0)
                     {
-                        Lorvira.ctDebtVariablePart xx = new Lorvira.ctDebtVariablePart();
-                        xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
-                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); xx.InterestDateEndSpecified = true; }
-                        xx.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
+                        Lorvira.ctDebtVariablePart debtVariablePart = new Lorvira.ctDebtVariablePart();
+                        debtVariablePart.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
+                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { debtVariablePart.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); debtVariablePart.InterestDateEndSpecified = true; }
+                        debtVariablePart.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
                         // A null INTEREST_VALUE means the interest is given as principal plus
                         // rate, which takes two items. Otherwise the fixed interest value is sent
                         // alone as one item.
                         if (reader.IsDBNull(reader.GetOrdinal("INTEREST_VALUE")))
                         {
-                            xx.Items = new Decimal[2];
+                            debtVariablePart.Items = new Decimal[2];
                             // Items and ItemsElementName are parallel arrays and must keep the
                             // same length and order. Each entry names the element that the value
                             // at the same index is written as.
-                            xx.ItemsElementName = new Lorvira.ItemsChoiceType[2];
-                            xx.Items[0] = reader.GetDecimal(reader.GetOrdinal("PRINCIPAL"));
-                            xx.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
+                            debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[2];
+                            debtVariablePart.Items[0] = reader.GetDecimal(reader.GetOrdinal("PRINCIPAL"));
+                            debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
                             // The rate is rounded to 5 decimals. Math.Round on a decimal defaults
                             // to rounding half to even, so 0.1234567 becomes 0.12346 and 0.123455
                             // becomes 0.12346.
-                            xx.Items[1] = Math.Round(reader.GetDecimal(reader.GetOrdinal("INTEREST_RATE")), 5);
-                            xx.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
+                            debtVariablePart.Items[1] = Math.Round(reader.GetDecimal(reader.GetOrdinal("INTEREST_RATE")), 5);
+                            debtVariablePart.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
                         }
                         else
                         {
-                            xx.Items = new Decimal[1];
-                            xx.ItemsElementName = new Lorvira.ItemsChoiceType[1];
-                            xx.Items[0] = reader.GetDecimal(reader.GetOrdinal("INTEREST_VALUE"));
-                            xx.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
+                            debtVariablePart.Items = new Decimal[1];
+                            debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[1];
+                            debtVariablePart.Items[0] = reader.GetDecimal(reader.GetOrdinal("INTEREST_VALUE"));
+                            debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
                         }
-                        iRequest.DebtVariable[recordCount].DebtPartCostExecutors = xx;
+                        iRequest.DebtVariable[recordCount].DebtPartCostExecutors = debtVariablePart;
                     }
                     else
                     {
@@ -599,27 +599,27 @@ namespace FenmeTec.LORVIRACommunication
                     //-----------------Debt part No. 2----------------------------------------------------------
                     if (reader.GetInt32(reader.GetOrdinal("DEBT_TYPE")) == 1)
                     {
-                        Lorvira.ctDebtVariablePart xx = new Lorvira.ctDebtVariablePart();
-                        xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
-                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); xx.InterestDateEndSpecified = true; }
-                        xx.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
+                        Lorvira.ctDebtVariablePart debtVariablePart = new Lorvira.ctDebtVariablePart();
+                        debtVariablePart.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
+                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { debtVariablePart.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); debtVariablePart.InterestDateEndSpecified = true; }
+                        debtVariablePart.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
                         if (reader.IsDBNull(reader.GetOrdinal("INTEREST_VALUE")))
                         {
-                            xx.Items = new Decimal[2];
-                            xx.ItemsElementName = new Lorvira.ItemsChoiceType[2];
-                            xx.Items[0] = reader.GetDecimal(reader.GetOrdinal("PRINCIPAL"));
-                            xx.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
-                            xx.Items[1] = Math.Round(reader.GetDecimal(reader.GetOrdinal("INTEREST_RATE")), 5);
-                            xx.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
+                            debtVariablePart.Items = new Decimal[2];
+                            debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[2];
+                            debtVariablePart.Items[0] = reader.GetDecimal(reader.GetOrdinal("PRINCIPAL"));
+                            debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
+                            debtVariablePart.Items[1] = Math.Round(reader.GetDecimal(reader.GetOrdinal("INTEREST_RATE")), 5);
+                            debtVariablePart.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
                         }
                         else
                         {
-                            xx.Items = new Decimal[1];
-                            xx.ItemsElementName = new Lorvira.ItemsChoiceType[1];
-                            xx.Items[0] = reader.GetDecimal(reader.GetOrdinal("INTEREST_VALUE"));
-                            xx.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
+                            debtVariablePart.Items = new Decimal[1];
+                            debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[1];
+                            debtVariablePart.Items[0] = reader.GetDecimal(reader.GetOrdinal("INTEREST_VALUE"));
+                            debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
                         }
-                        iRequest.DebtVariable[recordCount].DebtPartPrincipal = xx;
+                        iRequest.DebtVariable[recordCount].DebtPartPrincipal = debtVariablePart;
                     }
                     else
                     {
@@ -629,27 +629,27 @@ namespace FenmeTec.LORVIRACommunication
                     //-----------------Debt part No. 3----------------------------------------------------------
                     if (reader.GetInt32(reader.GetOrdinal("DEBT_TYPE")) == 2)
                     {
-                        Lorvira.ctDebtVariablePart xx = new Lorvira.ctDebtVariablePart();
-                        xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
-                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); xx.InterestDateEndSpecified = true; }
-                        xx.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
+                        Lorvira.ctDebtVariablePart debtVariablePart = new Lorvira.ctDebtVariablePart();
+                        debtVariablePart.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
+                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { debtVariablePart.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); debtVariablePart.InterestDateEndSpecified = true; }
+                        debtVariablePart.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
                         if (reader.IsDBNull(reader.GetOrdinal("INTEREST_VALUE")))
                         {
-                            xx.Items = new Decimal[2];
-                            xx.ItemsElementName = new Lorvira.ItemsChoiceType[2];
-                            xx.Items[0] = reader.GetDecimal(reader.GetOrdinal("PRINCIPAL"));
-                            xx.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
-                            xx.Items[1] = Math.Round(reader.GetDecimal(reader.GetOrdinal("INTEREST_RATE")), 5);
-                            xx.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
+                            debtVariablePart.Items = new Decimal[2];
+                            debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[2];
+                            debtVariablePart.Items[0] = reader.GetDecimal(reader.GetOrdinal("PRINCIPAL"));
+                            debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
+                            debtVariablePart.Items[1] = Math.Round(reader.GetDecimal(reader.GetOrdinal("INTEREST_RATE")), 5);
+                            debtVariablePart.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
                         }
                         else
                         {
-                            xx.Items = new Decimal[1];
-                            xx.ItemsElementName = new Lorvira.ItemsChoiceType[1];
-                            xx.Items[0] = reader.GetDecimal(reader.GetOrdinal("INTEREST_VALUE"));
-                            xx.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
+                            debtVariablePart.Items = new Decimal[1];
+                            debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[1];
+                            debtVariablePart.Items[0] = reader.GetDecimal(reader.GetOrdinal("INTEREST_VALUE"));
+                            debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
                         }
-                        iRequest.DebtVariable[recordCount].DebtPartAccessories = xx;
+                        iRequest.DebtVariable[recordCount].DebtPartAccessories = debtVariablePart;
                     }
                     else
                     {
@@ -659,27 +659,27 @@ namespace FenmeTec.LORVIRACommunication
                     //-----------------Debt part No. 4----------------------------------------------------------
                     if (reader.GetInt32(reader.GetOrdinal("DEBT_TYPE")) == 3)
                     {
-                        Lorvira.ctDebtVariablePart xx = new Lorvira.ctDebtVariablePart();
-                        xx.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
-                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { xx.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); xx.InterestDateEndSpecified = true; }
-                        xx.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
+                        Lorvira.ctDebtVariablePart debtVariablePart = new Lorvira.ctDebtVariablePart();
+                        debtVariablePart.InterestDateStart = reader.GetDateTime(reader.GetOrdinal("DATE_START"));
+                        if (!reader.IsDBNull(reader.GetOrdinal("DATE_END"))) { debtVariablePart.InterestDateEnd = reader.GetDateTime(reader.GetOrdinal("DATE_END")); debtVariablePart.InterestDateEndSpecified = true; }
+                        debtVariablePart.Periodicity = this.GetPeriodicity(reader.GetInt32(reader.GetOrdinal("PERIODICITY")));
                         if (reader.IsDBNull(reader.GetOrdinal("INTEREST_VALUE")))
                         {
-                            xx.Items = new Decimal[2];
-                            xx.ItemsElementName = new Lorvira.ItemsChoiceType[2];
-                            xx.Items[0] = reader.GetDecimal(reader.GetOrdinal("PRINCIPAL"));
-                            xx.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
-                            xx.Items[1] = Math.Round(reader.GetDecimal(reader.GetOrdinal("INTEREST_RATE")), 5);
-                            xx.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
+                            debtVariablePart.Items = new Decimal[2];
+                            debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[2];
+                            debtVariablePart.Items[0] = reader.GetDecimal(reader.GetOrdinal("PRINCIPAL"));
+                            debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.Principal;
+                            debtVariablePart.Items[1] = Math.Round(reader.GetDecimal(reader.GetOrdinal("INTEREST_RATE")), 5);
+                            debtVariablePart.ItemsElementName[1] = Lorvira.ItemsChoiceType.InterestRate;
                         }
                         else
                         {
-                            xx.Items = new Decimal[1];
-                            xx.ItemsElementName = new Lorvira.ItemsChoiceType[1];
-                            xx.Items[0] = reader.GetDecimal(reader.GetOrdinal("INTEREST_VALUE"));
-                            xx.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
+                            debtVariablePart.Items = new Decimal[1];
+                            debtVariablePart.ItemsElementName = new Lorvira.ItemsChoiceType[1];
+                            debtVariablePart.Items[0] = reader.GetDecimal(reader.GetOrdinal("INTEREST_VALUE"));
+                            debtVariablePart.ItemsElementName[0] = Lorvira.ItemsChoiceType.InterestValue;
                         }
-                        iRequest.DebtVariable[recordCount].DebtPartCostEntitledPerson = xx;
+                        iRequest.DebtVariable[recordCount].DebtPartCostEntitledPerson = debtVariablePart;
                     }
                     else
                     {
