@@ -272,7 +272,7 @@ CREATE VIEW WEB_EXPORT_WEB_PRISTUPY AS
 CREATE VIEW WEB_EXPORT_WEB_PRISTUPY2 AS
   SELECT W.JEDIN, W.WEB_PRISTUPY, W.OPRAVNENY, W.OPRAVNENY_ZASTUPENY FROM WEB_PRISTUPY2 W;
 
-/* ---- Kataster (007_FenmeTec) ---- */
+/* ---- Kataster ---- */
 /* A natural person's names, beside the address-book row. */
 CREATE TABLE ADRESAR3 (
   ADRESAR BIGINT NOT NULL,
@@ -309,7 +309,7 @@ INSERT INTO NASTAVENIA (PREMENNA, TEXT) VALUES ('KATASTER_USERNAME', 'exekutor')
 INSERT INTO NASTAVENIA (PREMENNA, TEXT) VALUES ('KATASTER_PASSWORD', 'heslo');
 INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('KATASTER_USE_SSL', 0);
 
-/* ---- OV (008_FenmeTecOV) ---- */
+/* ---- OV ---- */
 CREATE TABLE OV_FILES (
   ROK SMALLINT NOT NULL,
   CISLO SMALLINT NOT NULL,
@@ -467,7 +467,7 @@ INSERT INTO SPISY_POV (SPIS, ADRESAR, VZTAH, HLAVA)
 INSERT INTO SPISY_POVERENIA (SPISY, TYP, DORUCENE)
   SELECT JEDIN, 1, DATE '2021-01-01' FROM SPISY WHERE CISLO_TEXT = 'EX 45/2020';
 
-/* ---- Jalnotra (002_FenmeTecUrPlusService) ---- */
+/* ---- Jalnotra ---- */
 
 /* Bankruptcy records from the service, keyed by the SHA-1 of their content. */
 CREATE TABLE JALNOTRA_KONKURZY (
@@ -503,7 +503,7 @@ INSERT INTO SPISY (CISLO_TEXT, POVINNY) SELECT '1EX 1/2021', JEDIN FROM ADRESAR 
 INSERT INTO SPISY_POV (SPIS, ADRESAR, VZTAH, HLAVA) SELECT JEDIN, POVINNY, 1, 4 FROM SPISY WHERE CISLO_TEXT = '1EX 1/2021';
 INSERT INTO SPISY_POVERENIA (SPISY, TYP, DORUCENE) SELECT JEDIN, 1, DATE '2021-01-15' FROM SPISY WHERE CISLO_TEXT = '1EX 1/2021';
 
-/* ---- RU (011_FenmeTec) ---- */
+/* ---- RU ---- */
 /* The insolvency register: courts, proceedings (summary and detail), their debtors and
    petitioners (TYP 0 natural person, 1 entrepreneur, 2 company) and administrators. */
 CREATE TABLE RU_SUD (
@@ -657,7 +657,7 @@ SET TERM ;^
 /* The first run starts a month before the sample proceedings of stubs/RU. */
 INSERT INTO NASTAVENIA (PREMENNA, DATUM) VALUES ('RU_KONANIA_DATUM_OD', DATE '2026-12-01');
 
-/* ---- SocPoist (013_FenmeTecSocPoistModule) ---- */
+/* ---- SocPoist ---- */
 CREATE DOMAIN D_JEDIN AS BIGINT;
 CREATE GENERATOR SOC_POIST_PLATBY_ID;
 CREATE GENERATOR SOC_POIST_PLATBY_POLOZKY_ID;
@@ -821,7 +821,7 @@ INSERT INTO SPISY_POV (SPIS, ADRESAR, VZTAH, HLAVA) VALUES (13001, 13002, 1, 4);
 INSERT INTO SPISY_POVERENIA (SPISY, TYP, ER, ADRESAR) VALUES (13001, 1, '12Er/345/15', 13001);
 INSERT INTO SOC_POIST (SPIS, ADRESAR, FYZICKA_OSOBA, DATUM_ZIADOSTI) VALUES (13001, 13002, 1, '2024-01-02');
 
-/* ---- LORVIRA (012_Lorvira) ---- */
+/* ---- LORVIRA ---- */
 /* Bank communication: requests to banks (LORVIRA_REQUESTS, with their persons, details, claims and
    accounts), the portal's users (LORVIRA_USERS), the banks' answers and the payment notices. The
    program writes into the _TEMP tables; SP_MOVE_* carry each row into its main table. */
@@ -1182,7 +1182,7 @@ INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('LORVIRA_AUTOMATICKE_OPAKOVANIE
 INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('LORVIRA_DATABASE_ID', 0);
 INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('LORVIRA_CHECK_MESSAGE_STATUS_MINUTES', 60);
 
-/* ---- RegOb (009_FenmeTec) ---- */
+/* ---- RegOb ---- */
 /* Persons' names, the users' IRIS ids, and blobs kept with the rows they belong to (ORIGIN names
    the table and column that ID refers to). */
 
@@ -1324,7 +1324,7 @@ SET TERM ;^
 INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('REGOB_ICE', 11);
 INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('REGOB_AUTOMATICKY_DETAIL_OSOBY', 1);
 
-/* ---- ExeServis (006_FenmeTecExeServis) ---- */
+/* ---- ExeServis ---- */
 CREATE DOMAIN D_DATE AS DATE;
 
 CREATE TABLE SPISY_PARAMS (
@@ -1524,7 +1524,7 @@ INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('ZSE_PISMENO_A_PREDPOKLAD_UHRAD
 INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('ZSE_TROVY_EXEKUTORA_OPERACIA', 1);
 INSERT INTO NASTAVENIA (PREMENNA, CISLO) VALUES ('MANTIS_3169_JEDIN', 0);
 
-/* ---- ePodatelna (004_FenmeTec) ---- */
+/* ---- ePodatelna ---- */
 /* The eDesk (Ardaco / UPVS) messages: received messages with their objects and delivery reports,
    the outbox with its files, links to the case files, and the eDesk register details. */
 CREATE GENERATOR ARDACO_MESSAGES_ID;
