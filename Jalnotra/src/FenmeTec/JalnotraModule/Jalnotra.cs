@@ -286,7 +286,7 @@ namespace FenmeTec.JalnotraModule
                                 }
                                 lCounter--;
                             }
-                            lResult.PSČ = string.Join(string.Empty, lCompanyInfo[lCounter].Trim().Split(' ').Take(lCompanyInfo[lCounter].Trim().Split(' ').Length > 2 ? 2 : 1));
+                            lResult.PSČ = ParsePSC(lCompanyInfo[lCounter]);
                             // Remove(0, 6) drops a postcode written as "NNN NN" plus one space.
                             // Postcodes in any other shape leave a wrong city value.
                             lResult.Mesto = lCompanyInfo[lCounter].Trim().Remove(0, 6);
@@ -354,7 +354,7 @@ namespace FenmeTec.JalnotraModule
                                 }
                                 lCounter--;
                             }
-                            lResult.PSČ = string.Join(string.Empty, lCompanyInfo[lCounter].Trim().Split(' ').Take(lCompanyInfo[lCounter].Trim().Split(' ').Length > 2 ? 2 : 1));
+                            lResult.PSČ = ParsePSC(lCompanyInfo[lCounter]);
                             lResult.Mesto = lCompanyInfo[lCounter].Trim().Remove(0, 6).Trim();
                             lCounter--;
                             lResult.Ulica = lCompanyInfo[lCounter].Replace("so sídlom", string.Empty).Trim();
@@ -431,17 +431,7 @@ namespace FenmeTec.JalnotraModule
                                 }
                                 lCounter--;
                             }
-                            string[] lPSCMesto = lCompanyInfo[lCounter].Trim().Split(' ');
-                            // A spaced postcode such as "811 01 Bratislava" splits into more than
-                            // two words, and the first two are joined to "81101".
-                            if (lPSCMesto.Length > 2)
-                            {
-                                lResult.PSČ = lPSCMesto[0] + lPSCMesto[1];
-                            }
-                            else
-                            {
-                                lResult.PSČ = lCompanyInfo[lCounter].Trim().Split(' ')[0];
-                            }
+                            lResult.PSČ = ParsePSC(lCompanyInfo[lCounter]);
                             lResult.Mesto = lCompanyInfo[lCounter].Trim().Remove(0, 6).Trim();
                             lCounter--;
                             lResult.Ulica = lCompanyInfo[lCounter].Replace("so sídlom", string.Empty).Trim();
@@ -469,6 +459,16 @@ namespace FenmeTec.JalnotraModule
 
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Reads the postcode of a "PSČ city" part. A spaced postcode such as "811 01 Bratislava"
+        /// splits into more than two words, and the first two are joined to "81101".
+        /// </summary>
+        private static string ParsePSC(string iPscMesto)
+        {
+            string[] lPSCMesto = iPscMesto.Trim().Split(' ');
+            return lPSCMesto.Length > 2 ? lPSCMesto[0] + lPSCMesto[1] : lPSCMesto[0];
         }
 
         /// <summary>
