@@ -434,8 +434,7 @@ namespace FenmeTec.LORVIRACommunication
             // through this module keep the original value.
             if (Request is StopOrderExec & OrgUnitId != string.Empty)
             {
-                Envelope.Sender = CloneSender();
-                Envelope.Sender.OrgUnitID = OrgUnitId;
+                Envelope.Sender = new ctSender { OrganisationID = Sender.OrganisationID, OrgUnitID = OrgUnitId, PersonID = Sender.PersonID, OrgUnitName = Sender.OrgUnitName };
             }
 
             byte[] EncryptedKey;
@@ -470,15 +469,6 @@ namespace FenmeTec.LORVIRACommunication
             return Client.SendMessage(SendMessageObject);
         }
 
-
-        private ctSender CloneSender()
-        {
-            var serializer = new XmlSerializer(typeof(ctSender));
-            var mem = new MemoryStream();
-            serializer.Serialize(mem, Sender);
-            mem.Position = 0;
-            return (ctSender) serializer.Deserialize(mem);
-        }
 
         public string CreateSHA1(string hashSource)
         {
