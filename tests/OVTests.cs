@@ -118,6 +118,8 @@ namespace FenmeTec.Tests
             Assert.Equal(new object[] { true, "K7", "OV_ZMLUVA", "2", FileType.Xml }, new object[] { p.Parsed, p.CisloZverejnenia, p.KodPodania, p.Verzia, p.Type });
             p = new FileNameParser(null, "K7-OV_ZMLUVA-v-1-0f8fad5b-d9cb-469f-a165-70867728950e@a.pdf", 2020, 45, DateTime.Today);
             Assert.Equal(new object[] { "1", FileType.PDF, "0f8fad5b-d9cb-469f-a165-70867728950e", "a.pdf" }, new object[] { p.Verzia, p.Type, p.GUID, p.NazovPrilohy });
+            // Without the "v" marker the notice's code stays unknown, and the dispatchers would throw on it.
+            Assert.False(new FileNameParser(null, "K7-OV_ZMLUVA-x-2.xml", 2020, 45, DateTime.Today).Parsed);
         }
 
         [Fact]

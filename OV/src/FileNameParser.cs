@@ -49,8 +49,7 @@ namespace FenmeTec.OV
                     String[] Temp = iFilename.Split('-');
 
                     // A name with fewer than three dash-separated parts throws here, and the catch
-                    // leaves Parsed false. A name whose third part is not "v" still counts as
-                    // parsed, even though the publication fields stay null.
+                    // leaves Parsed false. A name whose third part is not "v" is not parsed either.
                     if (Temp[2].Equals("v", StringComparison.OrdinalIgnoreCase))
                     {
                         CisloZverejnenia = Temp[0];
@@ -69,9 +68,9 @@ namespace FenmeTec.OV
                                 NazovPrilohy = Temp2[1];
                             }
                         }
-                    }
 
-                    Parsed = true;
+                        Parsed = true;
+                    }
                 }
                 catch (Exception exc)
                 {
