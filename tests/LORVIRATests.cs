@@ -121,6 +121,8 @@ namespace FenmeTec.Tests
         {
             var c = Ready();
             int req = Request(2, 111);
+            // A case whose bank-cooperation date was never set.
+            Db.Exec("UPDATE SPISY SET SUCINNOST_BANKY = NULL WHERE CISLO_TEXT = @p0", req + "/24");
             Assert.Null(Send(c, req, 111, 2).Status);
             Assert.Equal(1, Row(req, "STAV"));
             Assert.EndsWith("111", (string)Row(req, "MSG_ID"));

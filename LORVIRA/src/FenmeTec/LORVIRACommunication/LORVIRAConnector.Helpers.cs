@@ -206,7 +206,7 @@ namespace FenmeTec.LORVIRACommunication
             string iLocalFileContent = string.Empty;
 
             string iConfigPath = Path.GetFullPath(Application.ExecutablePath) + ".config";
-            string iWebSite = "http://www.updates.example/_subdomeny/exekutor/Lorvira.exe.config";
+            string iWebSite = "https://www.updates.example/_subdomeny/exekutor/Lorvira.exe.config";
 
             try
             {

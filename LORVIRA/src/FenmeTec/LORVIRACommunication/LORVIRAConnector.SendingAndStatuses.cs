@@ -51,7 +51,7 @@ namespace FenmeTec.LORVIRACommunication
             lStr.AppendLine("                          C.VYBAVENY = 0 AND");
             lStr.AppendLine("                          COALESCE(D.DATUM, '1995/11/30') <= CAST('1995/11/30' AS DATE)) AND");
             // Skipping rows already at 02416 keeps repeated runs from rewriting the same status.
-            lStr.AppendLine("        MSG_STATUS <> '02416' AND");
+            lStr.AppendLine("        COALESCE(MSG_STATUS, '') <> '02416' AND");
             lStr.AppendLine("        STAV = 0 AND");
             lStr.AppendLine("        SPRACOVANA = 0");
             lCom.CommandText = lStr.ToString();
@@ -451,8 +451,8 @@ namespace FenmeTec.LORVIRACommunication
             lCom.ExecuteNonQuery();
 
             // State 1 means sent. It also stamps the send time and marks the case's
-            // bank-cooperation date as today. Because of the <> CURRENT_DATE guard, that date is
-            // written at most once per day.
+            // bank-cooperation date as today. Because of the IS DISTINCT FROM CURRENT_DATE guard,
+            // which also takes a NULL date, that date is written at most once per day.
             if (State == 1)
             {
                 lStr.Clear();
@@ -471,7 +471,7 @@ namespace FenmeTec.LORVIRACommunication
 
                 lCom.ExecuteNonQuery();
 
-                lCom.CommandText = "UPDATE SPISY SET SUCINNOST_BANKY=CURRENT_DATE WHERE JEDIN =(SELECT FIRST 1 A.SPIS FROM LORVIRA A JOIN LORVIRA_REQUESTS B ON B.LORVIRA = A.JEDIN WHERE B.REQUEST_ID=@JEDIN) AND SUCINNOST_BANKY<>CURRENT_DATE";
+                lCom.CommandText = "UPDATE SPISY SET SUCINNOST_BANKY=CURRENT_DATE WHERE JEDIN =(SELECT FIRST 1 A.SPIS FROM LORVIRA A JOIN LORVIRA_REQUESTS B ON B.LORVIRA = A.JEDIN WHERE B.REQUEST_ID=@JEDIN) AND SUCINNOST_BANKY IS DISTINCT FROM CURRENT_DATE";
                 lCom.Parameters.Clear();
                 lCom.Parameters.Add("@JEDIN", RequestID);
 
