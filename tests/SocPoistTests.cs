@@ -82,13 +82,15 @@ namespace FenmeTec.Tests
         }
 
         [Fact]
-        public void LegalPersonNotFoundIsNegativeAndBadIcoIsNotHandled()
+        public void LegalPersonNotFoundIsNegativeWithoutEmployeeCountsIsShownAndBadIcoIsNotHandled()
         {
             long notFound = Case(false, ico: "35697521");
             long badIco = Case(false, ico: "35697271");
+            long noCounts = Case(false, ico: "31697526");
 
             M.Execute();
 
+            Assert.Contains("3. Kód banky, z ktorej platí poistné:\t0200", (string)Db.Scalar("SELECT RESULT_TEXT FROM SOC_POIST WHERE JEDIN = @p0", noCounts));
             Assert.Equal(5, Convert.ToInt32(Db.Scalar("SELECT STAV FROM SOC_POIST WHERE JEDIN = @p0", notFound)));
             Assert.Contains("nie je evidovaná", (string)Db.Scalar("SELECT RESULT_TEXT FROM SOC_POIST WHERE JEDIN = @p0", notFound));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT STAV FROM SOC_POIST WHERE JEDIN = @p0", badIco)));
@@ -139,11 +141,18 @@ namespace FenmeTec.Tests
                 "<odpovedSudEx xmlns=\"http://socpoist.sk/sudexws/odpovedSudex14\"><povFO><odpFO><davkyUR poberatel=\"false\"/>" +
                 "<davkyNP poberatel=\"true\"><davkaSet><davka><nazov>Nemocensk?</nazov><vyska>12.50</vyska><sposobVyplaty>po?ta</sposobVyplaty></davka></davkaSet></davkyNP>" +
                 "<davkyPvN poberatel=\"false\"/></odpFO></povFO></odpovedSudEx>"));
+            // A stored answer that can't be read again: the repair is not marked done, and runs at the next start.
+            long unreadable = Case(true);
+            Db.Exec("UPDATE SOC_POIST SET STAV = 2, PARSOVANE = 1, NEMOCENSKE = 1 WHERE JEDIN = @p0", unreadable);
+            Db.Exec("INSERT INTO SOC_POIST_DETAILY (SOC_POIST, VYSLEDOK_XML) VALUES (@p0, @p1)", unreadable, Encoding.UTF8.GetBytes("<odpovedSudEx/>"));
             Db.Setting("SOC_POIST_MANTIS_3012_STATE", "CISLO", 0);
 
             M.FixErrors();
 
             Assert.Equal("Nemocenská pošta 12.50", Db.Scalar("SELECT NAZOV || ' ' || SPOSOB || ' ' || VYSKA FROM SOC_POIST_DAVKY WHERE SOC_POIST = @p0", jedin));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT CISLO FROM NASTAVENIA WHERE PREMENNA = 'SOC_POIST_MANTIS_3012_STATE'")));
+            Db.Exec("UPDATE SOC_POIST SET PARSOVANE = 0 WHERE JEDIN = @p0", unreadable);
+            M.FixErrors();
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT CISLO FROM NASTAVENIA WHERE PREMENNA = 'SOC_POIST_MANTIS_3012_STATE'")));
         }
 

@@ -423,6 +423,7 @@ namespace FenmeTec.SocPoistModule
       cmd.CommandText = strSQL.ToString();
       cmd.Parameters.Clear();
       FbDataReader d2 = cmd.ExecuteReader();
+      bool _rebuilt = true;
       while (d2.Read())
       {
         byte[] _xml = new byte[0];
@@ -434,7 +435,7 @@ namespace FenmeTec.SocPoistModule
         string _strXml = Encoding.Default.GetString(Encoding.Convert(Encoding.UTF8, Encoding.Default, _xml));
         // Each request is rewritten through its own connection and transaction, separate from the
         // one reading these rows.
-        this.Mantis3012SaveDavky(d2.GetInt64(0), _strXml);
+        _rebuilt &= this.Mantis3012SaveDavky(d2.GetInt64(0), _strXml);
       }
       d2.Close();
 
@@ -456,8 +457,10 @@ namespace FenmeTec.SocPoistModule
       cmd.Dispose();
       cExe.Close();
 
-      // The flag is written last. A later call to GetMantis3012State then skips the repair.
-      this.SetMantis3012State();
+      // The flag is written last, and only when every request was rebuilt. A later call to
+      // GetMantis3012State then skips the repair; after a failure the next start repeats it.
+      if (_rebuilt)
+        this.SetMantis3012State();
       this.Log.LogIt("FixMantis3012", "...dokončené.");
 
       return true;
@@ -722,10 +725,10 @@ namespace FenmeTec.SocPoistModule
                     _pv.pobocka
                     );
                 }
-              _Plain.AppendLine("2. Počet zamestnancov:		" + _odpovedPO.odpPO.pocetZ.pocSpolu.ToString());
-              _Plain.AppendLine("	zamestnanec pravidelný príjem:	" + _odpovedPO.odpPO.pocetZ.pocZec.ToString());
-              _Plain.AppendLine("	zamestnanec nepravidelný príjem:	" + _odpovedPO.odpPO.pocetZ.pocZecN.ToString());
-              _Plain.AppendLine("	dohoda o brigádnickej činnosti:	" + _odpovedPO.odpPO.pocetZ.pocZecD.ToString());
+              _Plain.AppendLine("2. Počet zamestnancov:		" + _odpovedPO.odpPO.pocetZ?.pocSpolu.ToString());
+              _Plain.AppendLine("	zamestnanec pravidelný príjem:	" + _odpovedPO.odpPO.pocetZ?.pocZec.ToString());
+              _Plain.AppendLine("	zamestnanec nepravidelný príjem:	" + _odpovedPO.odpPO.pocetZ?.pocZecN.ToString());
+              _Plain.AppendLine("	dohoda o brigádnickej činnosti:	" + _odpovedPO.odpPO.pocetZ?.pocZecD.ToString());
               _Plain.AppendLine("3. Kód banky, z ktorej platí poistné:	" + _odpovedPO.odpPO.bankaPO);
             }
           }
@@ -951,10 +954,10 @@ namespace FenmeTec.SocPoistModule
               }
               _Plain.AppendLine("<tr><td>");
               _Plain.AppendLine(@"<table width=""100%"" align=""center"" border=""0"">");
-              _Plain.AppendLine(@"<tr><td>2.</td><td width=""60%"">počet zamestnancov:</td><td>" + _odpovedPO.odpPO.pocetZ.pocSpolu.ToString() + "</td></tr>");
-              _Plain.AppendLine(@"<tr><td>&nbsp;</td><td width=""60%"">zamestnanec pravidelný príjem:</td><td>" + _odpovedPO.odpPO.pocetZ.pocZec.ToString() + "</td></tr>");
-              _Plain.AppendLine(@"<tr><td>&nbsp;</td><td width=""60%"">zamestnanec nepravidelný príjem:</td><td>" + _odpovedPO.odpPO.pocetZ.pocZecN.ToString() + "</td></tr>");
-              _Plain.AppendLine(@"<tr><td>&nbsp;</td><td width=""60%"">dohoda o brigádnickej činnosti:</td><td>" + _odpovedPO.odpPO.pocetZ.pocZecD.ToString() + "</td></tr>");
+              _Plain.AppendLine(@"<tr><td>2.</td><td width=""60%"">počet zamestnancov:</td><td>" + _odpovedPO.odpPO.pocetZ?.pocSpolu.ToString() + "</td></tr>");
+              _Plain.AppendLine(@"<tr><td>&nbsp;</td><td width=""60%"">zamestnanec pravidelný príjem:</td><td>" + _odpovedPO.odpPO.pocetZ?.pocZec.ToString() + "</td></tr>");
+              _Plain.AppendLine(@"<tr><td>&nbsp;</td><td width=""60%"">zamestnanec nepravidelný príjem:</td><td>" + _odpovedPO.odpPO.pocetZ?.pocZecN.ToString() + "</td></tr>");
+              _Plain.AppendLine(@"<tr><td>&nbsp;</td><td width=""60%"">dohoda o brigádnickej činnosti:</td><td>" + _odpovedPO.odpPO.pocetZ?.pocZecD.ToString() + "</td></tr>");
               _Plain.AppendLine("</table>");
               _Plain.AppendLine("</td></tr>");
               _Plain.AppendLine("<tr><td>");

@@ -5,8 +5,9 @@ SOAP 1.1, document/literal: the first child of soap:Body is WsNServiceRequest, t
 WsNServiceResponse (namespace http://socpoist.sk/sudexws). Ws1 asks for a coordinate of the grid
 card (gridcard.txt, the values the database's SOC_POIST_LOAD view serves), Ws2 gives a token for
 the right value, Ws6 the court list (courts.csv), Ws7 checks and numbers a request, Ws8 answers it
-from sudex.json (person found: payers and benefits; else a "not found" message), Ws5 the payments
-of sudex.json in the asked date range. A token unknown here gets status 4. Usage: sudexws.py PORT
+from sudex.json (person found: payers, benefits, employee counts where it has them; else a "not
+found" message), Ws5 the payments of sudex.json in the asked date range. A token unknown here
+gets status 4. Usage: sudexws.py PORT
 """
 import base64, datetime, json, os, random, sys, uuid
 import xml.etree.ElementTree as ET
@@ -89,8 +90,8 @@ def answer(number, filed, z):
         if p is None:
             odp = '<odpPO message="Povinná osoba nie je evidovaná v Sociálnej poisťovni."/>'
         else:
-            odp = '<odpPO><poistPO legend="Z - zamestnávateľ">%s</poistPO><pocetZ pocZec="%s" pocZecN="%s" pocZecD="%s" pocSpolu="%s"/>%s</odpPO>' % (
-                (pv_set(p["pv"]),) + tuple(p["pocetZ"]) + (el("bankaPO", p["banka"]),))
+            pocet = '<pocetZ pocZec="%s" pocZecN="%s" pocZecD="%s" pocSpolu="%s"/>' % tuple(p["pocetZ"]) if "pocetZ" in p else ""
+            odp = '<odpPO><poistPO legend="Z - zamestnávateľ">%s</poistPO>%s%s</odpPO>' % (pv_set(p["pv"]), pocet, el("bankaPO", p["banka"]))
         body = "<povPO>%s%s</povPO>" % (who, odp)
     return ('<odpovedSudEx xmlns="%s">%s%s</odpovedSudEx>' % (ONS, head, body)).encode("utf-8")
 
